@@ -191,63 +191,73 @@ public void  FindBones (  ){
 // A slot is resolved once. If Find returns null, the slot is tried again on the next pass.
 if (PlaceForItem1 != null && PlaceForItemO[1] == null){
 PlaceForItemO[1] = UnityEngine.GameObject.Find(PlaceForItem1);
-// Brings back an item that was saved as on. This toggle goes through PI and only takes effect
-// while DownTimer is 0.
+// Brings back an item that was saved as on. This toggle goes through PI, which only takes effect
+// while DownTimer is 0, so DownTimer is cleared first.
 if (ItemStats[1] == 1){
+DownTimer = 0;
 PI(1);
 }
 }
 if (PlaceForItem2 != null && PlaceForItemO[2] == null){
 PlaceForItemO[2] = UnityEngine.GameObject.Find(PlaceForItem2);
 if (ItemStats[2] == 1){
+DownTimer = 0;
 PI(2);
 }
 }
 if (PlaceForItem3 != null && PlaceForItemO[3] == null){
 PlaceForItemO[3] = UnityEngine.GameObject.Find(PlaceForItem3);
 if (ItemStats[3] == 1){
+DownTimer = 0;
 PI(3);
 }
 }
 if (PlaceForItem4 != null && PlaceForItemO[4] == null){
 PlaceForItemO[4] = UnityEngine.GameObject.Find(PlaceForItem4);
 if (ItemStats[4] == 1){
+DownTimer = 0;
 PI(4);
 }
 }
 if (PlaceForItem5 != null && PlaceForItemO[5] == null){
 PlaceForItemO[5] = UnityEngine.GameObject.Find(PlaceForItem5);
 if (ItemStats[5] == 1){
+DownTimer = 0;
 PI(5);
 }
 }
 if (PlaceForItem6 != null && PlaceForItemO[6] == null){
 PlaceForItemO[6] = UnityEngine.GameObject.Find(PlaceForItem6);
 if (ItemStats[6] == 1){
+DownTimer = 0;
 PI(6);
 }
 }
 if (PlaceForItem7 != null && PlaceForItemO[7] == null){
 PlaceForItemO[7] = UnityEngine.GameObject.Find(PlaceForItem7);
 if (ItemStats[7] == 1){
+DownTimer = 0;
 PI(7);
 }
 }
 if (PlaceForItem8 != null && PlaceForItemO[8] == null){
 PlaceForItemO[8] = UnityEngine.GameObject.Find(PlaceForItem8);
 if (ItemStats[8] == 1){
+DownTimer = 0;
 PI(8);
 }
 }
 if (PlaceForItem9 != null && PlaceForItemO[9] == null){
 PlaceForItemO[9] = UnityEngine.GameObject.Find(PlaceForItem9);
 if (ItemStats[9] == 1){
+DownTimer = 0;
 PI(9);
 }
 }
 if (PlaceForItem10 != null && PlaceForItemO[10] == null){
 PlaceForItemO[10] = UnityEngine.GameObject.Find(PlaceForItem10);
 if (ItemStats[10] == 1){
+DownTimer = 0;
 PI(10);
 }
 }

@@ -45,20 +45,30 @@ private Rect ArrowDT;
 				
 				if(ArrowLT.Contains(touchPosition))
 				{
+					Connector.JoyInputX = 1;
+					if(Input.GetTouch(x).phase == TouchPhase.Ended)
+						Connector.JoyInputX = 0;
 				}
 				
 				if(ArrowDT.Contains(touchPosition))
 				{           
-					
+					Connector.JoyInputY = 1;
+					if(Input.GetTouch(x).phase == TouchPhase.Ended)
+						Connector.JoyInputY = 0;
 				}
 				
 				if(ArrowUT.Contains(touchPosition))
 				{
-					
+					Connector.JoyInputY = -1;
+					if(Input.GetTouch(x).phase == TouchPhase.Ended)
+						Connector.JoyInputY = 0;
 				}
 				
 				if(ArrowRT.Contains(touchPosition))
 				{
+					Connector.JoyInputX = -1;
+					if(Input.GetTouch(x).phase == TouchPhase.Ended)
+						Connector.JoyInputX = 0;
 				}
 				
 	}

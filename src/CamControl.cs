@@ -70,8 +70,8 @@ public class CamControl : MonoBehaviour
 	if (Cam1 != null) if ((P2C1<P2C2)&&(P2C1<P2C3)&&(P2C1<P2C4)&&(P2C1<P2C5)) Cam1.enabled = true; else Cam1.enabled = false;
 	if (Cam2 != null) if ((P2C2<P2C1)&&(P2C2<P2C3)&&(P2C2<P2C4)&&(P2C2<P2C5)) Cam2.enabled = true; else Cam2.enabled = false;
 	if (Cam3 != null) if ((P2C3<P2C1)&&(P2C3<P2C2)&&(P2C3<P2C4)&&(P2C3<P2C5)) Cam3.enabled = true; else Cam3.enabled = false;
-	// Cam5 is never enabled in this branch, and it is switched off only when DisabledAll is set.
 	if (Cam4 != null) if ((P2C4<P2C1)&&(P2C4<P2C2)&&(P2C4<P2C3)&&(P2C4<P2C5)) Cam4.enabled = true; else Cam4.enabled = false;
+	if (Cam5 != null) if ((P2C5<P2C1)&&(P2C5<P2C2)&&(P2C5<P2C3)&&(P2C5<P2C4)) Cam5.enabled = true; else Cam5.enabled = false;
 	}
 	else 
 	{

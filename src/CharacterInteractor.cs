@@ -183,42 +183,42 @@ public bool AlternativeSave;
 				Destroy(((LastItemHit.collider).gameObject));
 				
 				
-				// The item is chosen by the name of hit, not LastItemHit, and the stored counts go
+				// The item is chosen by the name of LastItemHit, not hit, and the stored counts go
 				// by fixed slot numbers; BeaconV records the slot last picked up.
-				if(hit.collider.name == "TT_item")
+				if(LastItemHit.collider.name == "TT_item")
 				{
 				UMItems.Item[10] = UMItems.Item[10]+1;
 				UMItems.Item[39] = UMItems.Item[39]+8;
 				}
 				
-				if(hit.collider.name == "Clin_item")
+				if(LastItemHit.collider.name == "Clin_item")
 				{			
 				UMItems.Item[11] = UMItems.Item[11]+1;
 				UMItems.Item[39] = UMItems.Item[39]+30;
 				BeaconV = 11;
 				}
 				
-				if(hit.collider.name == "Candle")
+				if(LastItemHit.collider.name == "Candle")
 				{
 				UMItems.Item[37] = UMItems.Item[37]+1;
 				BeaconV = 37;
 				}
 				
-				if(hit.collider.name == "Gear_item")
+				if(LastItemHit.collider.name == "Gear_item")
 				{			
 				UMItems.Item[38] = UMItems.Item[38]+1;
 				BeaconV = 38;
 				}
-				if(hit.collider.name == "Clip_item")
+				if(LastItemHit.collider.name == "Clip_item")
 				UMItems.Item[39] = UMItems.Item[39]+8;
 				
-				if(hit.collider.name == "Heal_item")
+				if(LastItemHit.collider.name == "Heal_item")
 				{
 				UMItems.Item[20] = UMItems.Item[20]+1;
 				BeaconV = 20;
 				}
 				
-				if(hit.collider.name == "Bronze_key")
+				if(LastItemHit.collider.name == "Bronze_key")
 				UMItems.GiveKey(1);
 				}
 				

@@ -75,14 +75,19 @@ public class CustomJoystick : MonoBehaviour {
 									Connector.JoyInputRX = x;
 									Connector.JoyInputRY = y;
 								}
-								// Release recentres the stick and zeroes JoyInputX/Y only, and
+								// Release recentres the stick and zeroes this stick's own pair, but
 								// only when the ending touch lies inside the base.
 								if (Input.GetTouch (i).phase == TouchPhase.Ended) {
 										StickVector = StickStartVector;
 										x = 0;
 										y = 0;
-										Connector.JoyInputX = 0;
-										Connector.JoyInputY = 0;
+										if (LeftJoy == false){
+											Connector.JoyInputX = 0;
+											Connector.JoyInputY = 0;
+										} else {
+											Connector.JoyInputRX = 0;
+											Connector.JoyInputRY = 0;
+										}
 								}
 						}
 		

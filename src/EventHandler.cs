@@ -436,7 +436,8 @@ public class EventHandler : MonoBehaviour
 				Stat.MenState = 0;
 				Application.LoadLevel("Men");
 			}
-			if (Input.GetKey(KeyCode.Escape) && Stat.MenState == 0) //PAUSE MENU
+			// One or the other: leaving sets state 0, which must not open the pause again over the menu.
+			else if (Input.GetKey(KeyCode.Escape) && Stat.MenState == 0) //PAUSE MENU
 			{
 				Stat.MenState = 400;
 				PressDelay = 50;

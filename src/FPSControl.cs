@@ -46,15 +46,15 @@ public class FPSControl : MonoBehaviour {
 	public virtual void Start () {
 
 	  // Sens outside 0..2 leaves PlayerSpeed at 0, and the player can then neither move nor turn.
-	  // Example: Sens 2 gives 3 * 1.25 = 3.75.
+	  // Example: Sens 1 gives 3 * 1.25 = 3.75.
 	  if(UMStats.Sens == 0)
-	  PlayerSpeed = PlayerInitSpeed * 0.75f;
+	  PlayerSpeed = PlayerInitSpeed * 1;
 	 
 	  if(UMStats.Sens == 1)
-	  PlayerSpeed = PlayerInitSpeed * 1;
+	  PlayerSpeed = PlayerInitSpeed * 1.25f;
 	
 	  if(UMStats.Sens == 2)
-	  PlayerSpeed = PlayerInitSpeed * 1.25f;
+	  PlayerSpeed = PlayerInitSpeed * 0.75f;
 	
 	}
 		
@@ -190,7 +190,7 @@ public class FPSControl : MonoBehaviour {
             // Joystick values are read after the movement step, so they act on the next frame. Key
             // presses below also set speeds that are applied next frame.
             XMove = Connector.JoyInputX;
-            YMove = Connector.JoyInputX;
+            YMove = Connector.JoyInputY;
 
             XLook = Connector.JoyInputRX;
             YLook = Connector.JoyInputRY;

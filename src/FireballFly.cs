@@ -39,8 +39,8 @@ public class FireballFly : MonoBehaviour
                 this.transform.Translate(
                     this.Direction * this.FireBallSpeed * Time.deltaTime, Space.World
                 );
-                // Speed grows by 7 units per second each second and is never reset, so a reused
-                // fireball starts at the speed it last reached.
+                // Speed grows by 7 units per second each second; FireballInputs resets it, so every
+                // shot starts at 7.
                 this.FireBallSpeed += 7 * Time.deltaTime;
                 this.transform.Rotate(Vector3.up * (float)5);
                 // Checks 0.7 units ahead along the flight direction; any hit ends the flight on
@@ -80,6 +80,7 @@ public class FireballFly : MonoBehaviour
         this.Direction = to;
         this.Lifetime = 5;
         this.Damage = Dam;
+        this.FireBallSpeed = 7;
         this.Fired = true;
     }
 

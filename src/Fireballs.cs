@@ -118,9 +118,8 @@ public class Fireballs : MonoBehaviour
 
     public static void CastBlood(Transform where)
     {
-        // Blood uses the same cursor slot as dust, so dust and blood casts advance one shared
-        // index.
-        Fireballs.EffectN = 3;
+        // Blood has its own cursor slot, apart from dust's.
+        Fireballs.EffectN = 4;
         Fireballs.Bloods[Fireballs.CurrentEffect[Fireballs.EffectN]].transform.position = where.position;
         ((ParticleSystem)Fireballs.Bloods[Fireballs.CurrentEffect[Fireballs.EffectN]].GetComponent(
             typeof(ParticleSystem)

@@ -166,9 +166,8 @@ public class InventoryUP : UnityEngine.MonoBehaviour
                     if (ArrowRightR.Contains(touchPosition) && PressDelay == 0)
                     {
                         PressDelay = 10;
-                        // The page upper bound is 5, but the two-row layout only has pages 0 to 4,
-                        // and the one-row layout has ShowItem branches up to 9.
-                        if (ItemListing < 5)
+                        // The two-row layout has pages 0 to 4, the one-row layout pages 0 to 9.
+                        if (ItemListing < (OneLineInvent ? 9 : 4))
                         {
                             ItemListing++;
                         }
@@ -261,14 +260,6 @@ public class InventoryUP : UnityEngine.MonoBehaviour
                 // moving CellID.
                 if (ItemID_N > 0)
                 {
-                    // CellID is 0-based and slots are 1-based. The tap fires for the first held
-                    // item in that cell position, whichever page is visible, because it is checked
-                    // before the page filters.
-                    if (SlotPressedID == CellID + 1)
-                    {
-                        ProsseingItem(ItemID);
-                        SlotPressedID = -1;
-                    }
                     if (!OneLineInvent)
                     {
                         // Two rows hold 8 per page. With 40 held items, page 0 shows SlotsUsed 40
@@ -612,6 +603,13 @@ public class InventoryUP : UnityEngine.MonoBehaviour
     
     private void ShowItem()
     {
+        // Runs only for items the page filter shows, while CellID still points at their cell, so
+        // a tap fires for the item shown in the tapped cell. CellID is 0-based, slots 1-based.
+        if (SlotPressedID == CellID + 1)
+        {
+            ProsseingItem(ItemID);
+            SlotPressedID = -1;
+        }
         // Items with no icon are skipped entirely, so their count is not drawn either.
         if (!(ItemTexture == null))
         {

@@ -218,15 +218,17 @@ public class MainMen : UnityEngine.MonoBehaviour
             if (UnityEngine.GUI.Button(LeftMen_Up, UMLang.LangTe, UMStats.IMG))
             {
             }
-            // Each press flips the language to the other option, but the new value is never
-            // written to LangPicked.
+            // Each press flips the language to the other option and stores it in LangPicked, as
+            // the first-run chooser does (1 English, 2 Russian).
             if (UMStats.Lang == 0 && UnityEngine.GUI.Button(RightMen_Up, UMLang.English, MenGUI))
             {
                 UMStats.Lang = 1;
+                UnityEngine.PlayerPrefs.SetFloat("LangPicked", (float) 2);
             }
             if (UMStats.Lang == 1 && UnityEngine.GUI.Button(RightMen_Up, UMLang.Russian, MenGUI))
             {
                 UMStats.Lang = 0;
+                UnityEngine.PlayerPrefs.SetFloat("LangPicked", (float) 1);
             }
             if (UseSensetiveOpt == true)
             {

@@ -49,9 +49,8 @@ MonsterCheck = MonsterCheck-0.8f*UnityEngine.Time.deltaTime;
 CheckMonsters();
 MonsterCheck = 2;
 }
-// Needs an exact match. If KilledMonsters jumps past the target between checks, the quest never
-// completes.
-if (NowManyMonstersToKill == KilledMonsters){
+// Completes once KilledMonsters reaches the target, even if it jumps past it between checks.
+if (KilledMonsters >= NowManyMonstersToKill){
 QuestComplited = true;
 UnityEngine.Debug.Log("Quest: Quest complited.");
 UMQuests.SetQuest(QestID,SetQestStateIfComplited);

@@ -1,6 +1,8 @@
 using UnityEngine;
 using System;
 
+public enum CamMode { FollowPlayer, FollowPlayer3POnly }
+
 /// <summary>
 /// Switches between a side view and a view from behind the player or cannon. State is static, so
 /// every instance shares it.

@@ -123,6 +123,7 @@ public class ThirdPersonDirectControl : MonoBehaviour
                {
                     this.PlayerDDTFwd = PlayerDDT.TransformDirection(Vector3.forward);
                }
+               this.GetJoystickInfo(Connector.JoyInputX,Connector.JoyInputY);
                // Shift with W gives double speed. The order of the checks matters, because plain W
                // would match first.
                if(Input.GetKey("w") && Input.GetKey(KeyCode.LeftShift))

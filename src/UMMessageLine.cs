@@ -1,6 +1,8 @@
 using System;
 using UnityEngine;
 
+public enum Mode { SmallBottomLine, TalkingCharacter }
+
 [System.Serializable]
 public class UMMessageLine : MonoBehaviour
 {

@@ -1,6 +1,8 @@
 using UnityEngine;
 using System;
 
+public enum UpgradeSys { Normal, Simple }
+
 [Serializable]
 public class UniUpgrade : MonoBehaviour
 {
@@ -118,9 +120,9 @@ public class UniUpgrade : MonoBehaviour
 						this.UpgradeStats(0);
 					}
 
-					// With a prerequisite, the tile opens only when that item sits at exactly
-					// level y and is non-zero. PreviousCheck keeps its last value across frames.
-					if (this.PreviousCheck != 0 && this.PreviousCheck == this.PreviousSkillAndLvl.y)
+					// With a prerequisite, the tile opens once that item is at level y or more
+					// and is non-zero. PreviousCheck keeps its last value across frames.
+					if (this.PreviousCheck != 0 && this.PreviousCheck >= this.PreviousSkillAndLvl.y)
 					{
 						this.UpgradeStats(0);
 					}
@@ -154,10 +156,10 @@ public class UniUpgrade : MonoBehaviour
 						if (this.UpgradeCost <= CoinsHandler.CoinsTotal)
 						{
 							CoinsHandler.BuyItem(this.UpgradeItemNo, this.UpgradeCost);
-							// The cost grows from the current price, not the base, so it
-							// compounds. 100 after buying level 1 becomes 200, then 600 after
-							// level 2.
-							this.UpgradeCost *= CoinsHandler.Item[this.UpgradeItemNo] + 1;
+							// The cost follows Start's rule, base x (level + 1); the current price is
+							// base x level now, so 100 after buying level 1 becomes 200, then 300
+							// after level 2.
+							this.UpgradeCost = this.UpgradeCost / CoinsHandler.Item[this.UpgradeItemNo] * (CoinsHandler.Item[this.UpgradeItemNo] + 1);
 						}
 						else
 						{
