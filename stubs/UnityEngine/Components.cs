@@ -164,10 +164,9 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public float mass = 1;
         public Vector3 velocity;
 
-        public void AddForce(Vector3 force) { velocity += force / mass * Time.fixedDeltaTime; }
+        public void AddForce(Vector3 force) { velocity += force * Time.fixedDeltaTime; }
     }
 
     public class Renderer : Component

@@ -14,7 +14,6 @@ namespace UnityEngine
         public static readonly List<string> Errors = new List<string>();
         public static TextWriter Output = Console.Out;
         public static bool QuitRequested;
-        public static int FrameCount;
 
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -44,7 +43,6 @@ namespace UnityEngine
             doomed.Clear();
             pendingLevel = null;
             QuitRequested = false;
-            FrameCount = 0;
             Errors.Clear();
             Time.time = 0;
             Time.timeScale = 1;
@@ -93,7 +91,6 @@ namespace UnityEngine
             foreach (Object o in doomed.ToArray()) DestroyNow(o);
             doomed.Clear();
             Time.time += Time.deltaTime;
-            FrameCount++;
             if (pendingLevel != null)
             {
                 string level = pendingLevel;

@@ -16,7 +16,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         // Pixels from the bottom left, as in Unity.
         public Vector2 position;
         public TouchPhase phase;
@@ -43,7 +42,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKey(string name) { return GetKey(Parse(name)); }
         public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !heldBefore.Contains(key); }
-        public static bool GetKeyDown(string name) { return GetKeyDown(Parse(name)); }
 
         public static int touchCount { get { return touches.Count; } }
         public static Touch GetTouch(int index) { return touches[index]; }

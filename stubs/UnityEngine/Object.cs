@@ -5,9 +5,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute { }
-
     public class Object
     {
         [NonSerialized] internal bool destroyed;
@@ -28,8 +25,6 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Object other ? this == other : o == null && !Alive(this); }
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name; }
-
-        public static Object Instantiate(Object original) { return Clone.Copy(original, null, null); }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
@@ -52,8 +47,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
         public int layer;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -197,7 +190,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
@@ -213,7 +205,6 @@ namespace UnityEngine
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
         public void Rotate(Vector3 eulers, Space relativeTo) { Turn(Quaternion.Euler(eulers), relativeTo); }
         public void Rotate(Vector3 axis, float angle) { Turn(Quaternion.AngleAxis(angle, axis), Space.Self); }
-        public void Rotate(Vector3 axis, float angle, Space relativeTo) { Turn(Quaternion.AngleAxis(angle, axis), relativeTo); }
 
         void Turn(Quaternion q, Space relativeTo)
         {
@@ -226,8 +217,6 @@ namespace UnityEngine
             if (d.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(d);
         }
 
-        public void LookAt(Transform target) { LookAt(target.position); }
-
         internal List<GameObject> Tree()
         {
             List<GameObject> all = new List<GameObject> { gameObject };
@@ -237,14 +226,13 @@ namespace UnityEngine
     }
 
     // Object.Instantiate: copies a GameObject with its children and components. Components get the
-    // field values Unity would serialize (public or [SerializeField], not [NonSerialized]); references
+    // field values Unity would serialize (public, not [NonSerialized]); references
     // into the copied hierarchy point at the copies.
     static class Clone
     {
-        internal static Object Copy(Object original, Vector3? position, Quaternion? rotation)
+        internal static Object Copy(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-            if (source == null) throw new ArgumentException("Instantiate expects a GameObject");
+            GameObject source = (GameObject)original;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject copy;
             using (Engine.Loading())
@@ -253,11 +241,11 @@ namespace UnityEngine
                 foreach (KeyValuePair<Object, Object> pair in map)
                     if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
                 copy.name = source.name + "(Clone)";
-                if (position.HasValue) copy.transform.position = position.Value;
-                if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+                copy.transform.position = position;
+                copy.transform.rotation = rotation;
             }
             Engine.Wake(copy);
-            return original is Component ? map[original] : copy;
+            return copy;
         }
 
         static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
@@ -292,7 +280,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsNotSerialized || f.IsInitOnly) continue;
-                    if (!f.IsPublic && t.Assembly != engine && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    if (!f.IsPublic && t.Assembly != engine) continue;
                     f.SetValue(to, Value(f.GetValue(from), map));
                 }
         }
