@@ -76,10 +76,10 @@ public static partial class Scenes
         Get<Skills>(Obj("Skills", Vector3.zero, typeof(Skills))).CharacterPortrait = Tex("Hero");
         Get<CustomJoystick>(Obj("Joystick", Vector3.zero, typeof(CustomJoystick))).JoystickBase = Tex("Joystick");
         Fireballs fire = Get<Fireballs>(Obj("Fireballs", Vector3.zero, typeof(Fireballs)));
-        fire.FireBall = KitEffect("FireBall", typeof(FireballFly));
-        fire.Explosion = KitEffect("Explosion");
-        fire.Dust = KitEffect("Dust");
-        fire.Blood = KitEffect("Blood");
+        fire.FireBall = Effect("FireBall", typeof(FireballFly));
+        fire.Explosion = Effect("Explosion");
+        fire.Dust = Effect("Dust");
+        fire.Blood = Effect("Blood");
         Get<SignsController>(Obj("Signs", Vector3.zero, typeof(SignsController))).Sign = Tex("TalkSign");
 
         // The conversation: the villager's greeting (1) leads to more words (2, no pause) or to
@@ -312,15 +312,6 @@ public static partial class Scenes
         r.ButtonName_2 = answer2;
         r.ReplyIfPressed_2 = to2;
         return r;
-    }
-
-    // A pooled particle effect for Fireballs.
-    static GameObject KitEffect(string name, params Type[] more)
-    {
-        GameObject g = Engine.Prefab(name);
-        g.AddComponent<ParticleSystem>();
-        foreach (Type t in more) g.AddComponent(t);
-        return g;
     }
 
     // A camera tagged MainCamera (the enabled one is the main camera), aimed at the player when

@@ -105,11 +105,10 @@ public static partial class Scenes
         {
             // Ducks break through Destructble, which casts dust from Fireballs' pools.
             Fireballs f = Get<Fireballs>(Obj("Fireballs", Vector3.zero, typeof(Fireballs)));
-            f.FireBall = Pooled("Fireball");
-            f.FireBall.AddComponent(typeof(FireballFly));
-            f.Explosion = Pooled("Explosion");
-            f.Dust = Pooled("Dust");
-            f.Blood = Pooled("Blood");
+            f.FireBall = Effect("Fireball", typeof(FireballFly));
+            f.Explosion = Effect("Explosion");
+            f.Dust = Effect("Dust");
+            f.Blood = Effect("Blood");
         }
     }
 
@@ -161,13 +160,6 @@ public static partial class Scenes
         GameObject g = Obj(name, parent.transform.position + local);
         g.transform.parent = parent.transform;
         g.transform.localRotation = rotation;
-        return g;
-    }
-
-    static GameObject Pooled(string name)
-    {
-        GameObject g = Engine.Prefab(name);
-        g.AddComponent(typeof(ParticleSystem));
         return g;
     }
 }

@@ -30,6 +30,15 @@ public static partial class Scenes
         return (T)g.GetComponent(typeof(T));
     }
 
+    // A particle effect prefab for Fireballs' pools, with the given components.
+    public static GameObject Effect(string name, params Type[] more)
+    {
+        GameObject g = Engine.Prefab(name);
+        g.AddComponent(typeof(ParticleSystem));
+        foreach (Type t in more) g.AddComponent(t);
+        return g;
+    }
+
     // A blank placeholder texture.
     public static Texture2D Tex(string name)
     {

@@ -20,8 +20,6 @@ public class UniButton : MonoBehaviour
 	public virtual void Start()
 	{
 		this.PlaceForThis = new Rect(Screen.width * this.InsertPoint.x, Screen.height * this.InsertPoint.y, Screen.width * this.Size.x, Screen.height * this.Size.y);
-		// The text takes half the button's height on any screen.
-		this.ButtonStyle.fontSize = (int) (Screen.height * this.Size.y * 0.5f);
 	}
 
 	public virtual void OnGUI()
