@@ -1,5 +1,5 @@
 // The kit's scenes: its main menu "MainMenu", its first level "Level_1" and a small second level
-// "Level_2" with the exit back.
+// "Level_2" with the exit back and a door on to the first-person part "FPS".
 //
 // Level_1 opens with a fade-in that keeps the game paused about 2 s ("frames 120"). The player
 // spawns at the origin facing +Z. What the player can use stands on a ring around the spawn, one
@@ -185,6 +185,10 @@ public static partial class Scenes
         WarpExitController exit = Get<WarpExitController>(KitSpot("WarpDoor", "WarpZone", 0, 0, typeof(WarpExitController)));
         exit.DoorNumber = 1;
         exit.LevelToLoad = "Level_1";
+        // One place to the right ("key D 15"), a door on to the first-person part.
+        WarpExitController fps = Get<WarpExitController>(KitSpot("FpsDoor", "WarpZone", 1, 3.2f, typeof(WarpExitController)));
+        fps.DoorNumber = 2;
+        fps.LevelToLoad = "FPS";
         Comment sign = Get<Comment>(KitSpot("Sign", "Comment", 0, 3.2f, typeof(Comment)));
         sign.CommentLang0 = "The road back is the door behind you.";
         sign.CommentLang1 = "Дорога назад - дверь позади вас.";
