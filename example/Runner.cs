@@ -1,8 +1,9 @@
-// The host's input and output: runs frames, holds keys, clicks drawn buttons, taps the screen, and
-// prints what was drawn and what is in the scene.
+// The host's input and output: runs frames, holds keys, clicks drawn buttons, taps the screen, makes
+// the calls a level's own scripts make, and prints what was drawn and what is in the scene.
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 public static class Runner
@@ -36,7 +37,8 @@ public static class Runner
             case "tap": if (p.Length > 2) Tap(Number(p[1]), Number(p[2]), Count(p, 3)); break;
             case "show": Show(); break;
             case "world": World(); break;
-            default: Out.WriteLine("commands: frames N | key NAME [N] | click TEXT | tap X Y [N] | show | world"); break;
+            case "send": if (p.Length > 2) Send(p[1], p[2], p[3..]); break;
+            default: Out.WriteLine("commands: frames N | key NAME[+NAME...] [N] | click TEXT | tap X Y [N] | show | world | send NAME METHOD [VALUE ...]"); break;
         }
     }
 
@@ -45,13 +47,15 @@ public static class Runner
         for (int i = 0; i < n && !Engine.QuitRequested; i++) Engine.Frame();
     }
 
-    public static void Key(string name, int frames = 1)
+    // Holds the keys, names joined by '+', together for N frames.
+    public static void Key(string names, int frames = 1)
     {
-        KeyCode key = Input.Parse(name);
-        if (key == KeyCode.None) { Out.WriteLine("no key " + name); return; }
-        Input.SetKey(key, true);
+        KeyCode[] keys = Array.ConvertAll(names.Split('+'), Input.Parse);
+        int none = Array.IndexOf(keys, KeyCode.None);
+        if (none >= 0) { Out.WriteLine("no key " + names.Split('+')[none]); return; }
+        foreach (KeyCode key in keys) Input.SetKey(key, true);
         Frames(frames);
-        Input.SetKey(key, false);
+        foreach (KeyCode key in keys) Input.SetKey(key, false);
     }
 
     // Clicks, in the next frame, the button the last frame drew with that text.
@@ -81,6 +85,31 @@ public static class Runner
             Engine.Frame();
         }
         Input.touches.Clear();
+    }
+
+    // On the active object NAME, calls the public method METHOD (instance or static) of each script
+    // that has one with that many parameters, the values converted to the parameter types.
+    public static void Send(string name, string method, string[] values)
+    {
+        GameObject g = GameObject.Find(name);
+        if (g == null) { Out.WriteLine("no object " + name); return; }
+        bool found = false;
+        foreach (Component c in g.GetComponents(typeof(MonoBehaviour)))
+            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy))
+            {
+                ParameterInfo[] ps = m.GetParameters();
+                if (m.Name != method || ps.Length != values.Length) continue;
+                found = true;
+                try
+                {
+                    object[] args = new object[ps.Length];
+                    for (int i = 0; i < ps.Length; i++) args[i] = Convert.ChangeType(values[i], ps[i].ParameterType, CultureInfo.InvariantCulture);
+                    m.Invoke(m.IsStatic ? null : c, args);
+                }
+                catch (Exception e) { Out.WriteLine("[error] " + (e.InnerException ?? e).Message); }
+                break;
+            }
+        if (!found) Out.WriteLine("no method " + method + " on " + name);
     }
 
     public static void Show()

@@ -235,8 +235,8 @@ public static partial class Scenes
         return g;
     }
 
-    // The player: third-person control casting from a ray point, melee from its weapon point,
-    // items mounted on its right hand.
+    // The player: third-person control (its own TakeDamage) casting from a ray point, melee from
+    // its weapon point, items mounted on its right hand.
     static GameObject KitPlayer()
     {
         GameObject p = Engine.Prefab("Player");
@@ -246,7 +246,6 @@ public static partial class Scenes
         ThirdPersonDirectControl control = p.AddComponent<ThirdPersonDirectControl>();
         control.RayObjO = Engine.Prefab("RayPoint");
         control.CloseCombatDamageDealer = "WeaponPoint";
-        p.AddComponent<DamageRes>();
         Obj("WeaponPoint", new Vector3(0, 0.5f, 0.3f)).transform.parent = p.transform;
         Obj("RightHand", new Vector3(0.4f, 1, 0.2f)).transform.parent = p.transform;
         return p;

@@ -14,11 +14,12 @@ public static partial class Scenes
         Engine.Scenes["Pond"] = PartsPond;
     }
 
-    // UMStats and a first-person player at the origin facing +Z, its camera at eye height.
+    // UMStats and a first-person player at the origin facing +Z, hurt through DamageRes, its
+    // camera at eye height.
     static void PartsFpsPlayer()
     {
         Obj("UMStats", Vector3.zero, typeof(UMStats));
-        GameObject player = Obj("Player", Vector3.zero, typeof(CharacterController), typeof(FPSControl));
+        GameObject player = Obj("Player", Vector3.zero, typeof(CharacterController), typeof(FPSControl), typeof(DamageRes));
         player.tag = "Player";
         GameObject cam = Obj("PlayerCamera", new Vector3(0, 1.6f, 0), typeof(Camera));
         cam.tag = "MainCamera";
@@ -27,10 +28,14 @@ public static partial class Scenes
 
     // The two sticks (the same base at the lower left: the move stick writes JoyInputX/Y, the
     // LeftJoy one JoyInputRX/RY for looking) and tap-to-aim with a monster ahead to the right,
-    // labelled where it shows on screen.
+    // labelled where it shows on screen; the HP bar at the top left.
     static void PartsFps()
     {
         PartsFpsPlayer();
+        StatsBars bars = Get<StatsBars>(Obj("StatsBars", Vector3.zero, typeof(StatsBars)));
+        bars.UsingMana = false;
+        bars.BarTexture = Tex("Bar");
+        bars.HPLineTexture = Tex("HPLine");
         Get<CustomJoystick>(Obj("MoveStick", Vector3.zero, typeof(CustomJoystick))).JoystickBase = Tex("MoveStick");
         CustomJoystick look = Get<CustomJoystick>(Obj("LookStick", Vector3.zero, typeof(CustomJoystick)));
         look.LeftJoy = true;

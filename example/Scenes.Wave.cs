@@ -91,6 +91,8 @@ public static partial class Scenes
             wall.tag = "Wall";
             Get<SphereCollider>(wall).radius = 3;
         }
+        // The move stick at the lower left: forward speeds up, sideways turns.
+        Get<CustomJoystick>(Obj("MoveStick", Vector3.zero, typeof(CustomJoystick))).JoystickBase = Tex("MoveStick");
         MTButtons b = Get<MTButtons>(Obj("MTButtons", Vector3.zero, typeof(MTButtons)));
         b.ButtonsWorkingAtStart = true;
         b.ButtonPlaces[0] = new Vector2(0.85f, 0.6f);

@@ -156,7 +156,7 @@ public class FPSControl : MonoBehaviour {
 			
 			// CAM UP DOWN ROTATE
 			
-			if (PlayerCamT.rotation.x < 0.6f) {
+			if (PlayerCamT.localRotation.x < 0.6f) {
 			// SLOW UP
             if (YLook == 1)
                 PlayerCamT.Rotate (PlayerSpeed / 3, 0, 0);
@@ -168,7 +168,7 @@ public class FPSControl : MonoBehaviour {
             
 			// Compares the quaternion x component, not an angle. Pitch keeps rotating in one
 			// direction until that component passes ±0.6.
-			if (PlayerCamT.rotation.x > -0.6f) {
+			if (PlayerCamT.localRotation.x > -0.6f) {
 			// SLOW DOWN
             if (YLook == -1)
                 PlayerCamT.Rotate (-PlayerSpeed / 3, 0, 0);

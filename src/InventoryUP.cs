@@ -359,6 +359,8 @@ public class InventoryUP : UnityEngine.MonoBehaviour
                     CheckCellID();
                 }
             }
+            // A tap on a cell that showed no item is dropped, so no later page fires it.
+            SlotPressedID = -1;
         }
     }
     

@@ -23,4 +23,11 @@ public class Stat : MonoBehaviour
 		Stat.Lang = this.Language;
 		Stat.EmptyGUI = new GUIStyle();
 	}
+
+	// The pause menu (state 400) is the kit's pause: time stops and touches are ignored.
+	public virtual void Update()
+	{
+		UMStats.Paused = Stat.MenState == 400;
+		Time.timeScale = UMStats.Paused ? 0 : 1;
+	}
 }

@@ -37,10 +37,11 @@ public class UMSaveLoad : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs in the first Update of the loaded level: by then every Awake and Start has run, so
-	/// UMItems.IS is set, NPCHandler has its prefabs and Connector has spawned the player.
+	/// Runs in the first LateUpdate of the loaded level: by then every Awake and Start has run, so
+	/// UMItems.IS is set, NPCHandler has its prefabs and Connector has spawned the player; the
+	/// characters it creates start before any Update reaches them.
 	/// </summary>
-	void Update() {
+	void LateUpdate() {
 		if(LoadPending == true) {
 			LoadPending = false;
 

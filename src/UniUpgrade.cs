@@ -235,9 +235,9 @@ public class UniUpgrade : MonoBehaviour
 			GUI.Label(this.CostR, "Max");
 		}
 
-		// ShowUpgrScr is never reset here, so a tile clicked earlier shows its screen again once
-		// UpgradeIDS returns to its ID.
-		if (this.ShowUpgrScr == isTrue && UniUpgrade.UpgradeIDS == this.UpgradeID)
+		// Only a buyable tile shows the screen. ShowUpgrScr is never reset here, so a tile clicked
+		// earlier shows its screen again once UpgradeIDS returns to its ID.
+		if (Mode == 0 && this.ShowUpgrScr == isTrue && UniUpgrade.UpgradeIDS == this.UpgradeID)
 		{
 
 			CoinsHandler.UpgradeScr(this.UpgradeText[Stat.Lang], this.UpgradeCost, this.Ramka, this.ButtonStyle, this.UpgradeItemNo, this.BuyText[Stat.Lang], this.DotEnText[Stat.Lang]);

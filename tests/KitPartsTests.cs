@@ -89,6 +89,10 @@ public class KitPartsTests
             Runner.Frames(30);
             Assert.Equal(before, Pose(player, cam));
         }
+        // Turned about, looking up stops at the same pitch as facing ahead.
+        TapMove(player, 100, 540, 180);
+        TapMove(player, 180, 600, 200);
+        Assert.Equal(0.6f, cam.localRotation.x, 1);
     }
 
     [Fact]

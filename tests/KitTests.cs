@@ -132,7 +132,7 @@ public class KitTests
         Level();
         Face(5);
         Use();
-        Hurt(20);
+        Hurt(30);
         float hp = UMHar.PlayerHP;
         Inventory();
         Assert.True(Texture("Cell") && Texture("HealPotion") && Shows("1"));
@@ -407,7 +407,7 @@ public class KitTests
         Assert.True(UMHar.PlayerHP == 100 && UMItems.Item[20] == 1 && Shows("Health + 25"));
         Cell(1);
         Assert.True(UMHar.PlayerHP == 100 && UMItems.Item[20] == 1 && Shows("You have a maximum health."));
-        Hurt(30);
+        Hurt(60);
         float hp = UMHar.PlayerHP;
         Cell(2);
         Assert.True(UMHar.PlayerHP == hp + 50 && UMItems.Item[21] == 0 && Shows("Health + 50"));
@@ -448,15 +448,20 @@ public class KitTests
     public void ATapUsesTheItemShownInTheTappedCellOnALaterPage()
     {
         Level();
-        for (int i = 1; i <= 8; i++) UMItems.GiveItem(1, i);
+        for (int i = 1; i <= 7; i++) UMItems.GiveItem(1, i);
         UMItems.GiveItem(1, 20);
-        Hurt(20);
+        UMItems.GiveItem(1, 21);
+        Hurt(60);
         float hp = UMHar.PlayerHP;
         Inventory();
         Right();
-        Assert.True(Texture("HealPotion") && !Texture("Item_1"));
+        Assert.True(Texture("BigHealPotion") && !Texture("Item_1"));
         Cell(1);
-        Assert.True(UMHar.PlayerHP == hp + 25 && UMItems.Item[20] == 0);
+        Assert.True(UMHar.PlayerHP == hp + 50 && UMItems.Item[21] == 0);
+        // A tap on a cell left empty fires nothing for the item a page change brings into it.
+        Cell(8);
+        Tap(435, 136);
+        Assert.True(Texture("HealPotion") && UMHar.PlayerHP == hp + 50 && UMItems.Item[20] == 1);
     }
 
     [Fact]
@@ -509,6 +514,9 @@ public class KitTests
         Face(-9);
         Use();
         Runner.Frames(1);
+        // Stepped back, the player has the follower ahead, in the interactor's ray.
+        Runner.Key("S", 40);
+        Runner.Frames(100);
         Runner.Key("Escape");
         Click("Save Game");
         Vector3 guard = At("Guard(Clone)");
@@ -520,6 +528,7 @@ public class KitTests
         Assert.Equal("Level_2", Application.loadedLevelName);
         Assert.True(Vector3.Distance(guard, At("Guard(Clone)")) < 0.1f && Mob("Guard(Clone)").GetStat(1) == 1);
         Assert.Null(Find("Zombie(Clone)"));
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]

@@ -322,22 +322,29 @@ public class WaveTests
         Runner.Frames(1);
         Assert.Equal(1, CoinsHandler.Item[4]);
         Assert.True(Harness.Drawn("label", "Not enough of coins"));
-        Saved("CoinsItem_4", 2);
+        // The last step bought, the tile shows "Max" and its screen's Buy no more.
+        Saved("CoinsTotal", 400, "CoinsItem_4", 1);
         Click("Upgrades");
-        Assert.True(Harness.Drawn("label", "Max"));
+        TapOn("FeatherIcon");
+        Click("Buy");
+        Runner.Frames(1);
+        Assert.True(CoinsHandler.Item[4] == 2 && Harness.Drawn("label", "Max") && !Harness.Drawn("button", "Buy"));
     }
 
     [Fact]
-    public void TouchButtonIgnoredWhilePaused()
+    public void PauseStopsThePigeonAndTheTouchButtonUntilResume()
     {
-        // UMStats.Paused as a pause menu sets it (the wave game's own pause, state 400, leaves it).
         StartScene("Game");
-        UMStats.Paused = true;
+        Runner.Key("Escape");
+        Runner.Frames(1);
+        Vector3 at = Pigeon.position;
         Runner.Tap(1152, 496);
         Runner.Frames(10);
+        Assert.True(UMStats.Paused && Time.timeScale == 0 && Pigeon.position == at);
         Assert.False(Harness.Drawn("texture", "DropButton"));
         Assert.Equal(3, EventHandler.TotalTargets);
-        UMStats.Paused = false;
+        Click("Resume");
+        Runner.Frames(1);
         Runner.Tap(1152, 496);
         Runner.Frames(10);
         Assert.Equal(2, EventHandler.TotalTargets);

@@ -143,13 +143,17 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    // Plays nothing; keeps what was asked.
+    // Plays nothing; keeps what was asked and prints the clip's name, as Debug.Log prints.
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         [NonSerialized] public bool isPlaying;
 
-        public void Play() { isPlaying = clip != null; }
+        public void Play()
+        {
+            isPlaying = clip != null;
+            if (isPlaying) Engine.Output.WriteLine("[sound] " + clip.name);
+        }
     }
 
     public class ParticleSystem : Component

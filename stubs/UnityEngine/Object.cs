@@ -83,6 +83,11 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 
+        public Component[] GetComponents(Type type)
+        {
+            return components.FindAll(c => type.IsInstanceOfType(c) && Alive(c)).ToArray();
+        }
+
         public Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type, true);
