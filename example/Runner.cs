@@ -50,9 +50,10 @@ public static class Runner
     // Holds the keys, names joined by '+', together for N frames.
     public static void Key(string names, int frames = 1)
     {
-        KeyCode[] keys = Array.ConvertAll(names.Split('+'), Input.Parse);
+        string[] each = names.Split('+');
+        KeyCode[] keys = Array.ConvertAll(each, Input.Parse);
         int none = Array.IndexOf(keys, KeyCode.None);
-        if (none >= 0) { Out.WriteLine("no key " + names.Split('+')[none]); return; }
+        if (none >= 0) { Out.WriteLine("no key " + each[none]); return; }
         foreach (KeyCode key in keys) Input.SetKey(key, true);
         Frames(frames);
         foreach (KeyCode key in keys) Input.SetKey(key, false);
