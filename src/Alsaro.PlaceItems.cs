@@ -264,11 +264,12 @@ PI(10);
 }
 /// <summary>
 /// Toggles slot ItemNO. The first call instantiates the item under its mount; later calls flip it
-/// between active and inactive. ItemStats keeps 1 for on and 0 for off.
+/// between active and inactive. ItemStats keeps 1 for on and 0 for off. Nothing happens while the
+/// mount is not found, so FindBones tries the slot again.
 /// </summary>
 public static void  PI ( int ItemNO  ){
 bool True = true;
-if (DownTimer == 0){
+if (DownTimer == 0 && PlaceForItemO[ItemNO] != null){
 // Types 1 and 2 take the right hand. Pressing the item already held frees the hand (0).
 if (ItemTypeS[ItemNO] == 1 || ItemTypeS[ItemNO] == 2){
 if (ItemInRightHand != ItemNO){
@@ -278,7 +279,7 @@ ItemInRightHand = 0;
 }
 }
 if (ItemO[ItemNO] == null){
-// Needs SI and PlaceForItemO filled for this slot; Instantiate fails if either is null.
+// Needs SI filled for this slot; Instantiate fails if it is null.
 ItemO[ItemNO] = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(SI[ItemNO],PlaceForItemO[ItemNO].transform.position,PlaceForItemO[ItemNO].transform.rotation);
 ItemO[ItemNO].transform.parent = PlaceForItemO[ItemNO].transform;
 ItemStats[ItemNO] = 1;

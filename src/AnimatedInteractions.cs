@@ -54,7 +54,7 @@ public int AnimationValue;
 		}
 		
 	
-	if(ConversationController.ConversationState == ActiveIfConversationState){
+	if(Initialized == true && ConversationController.ConversationState == ActiveIfConversationState){
 		ConversationController.ActionConvState = ActiveIfConversationState;
 		
 		if(InteractionCamera != null){

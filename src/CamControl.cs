@@ -52,9 +52,8 @@ public class CamControl : MonoBehaviour
 		PlayerT = Player.transform;
 		
 	}
-	// PlayerT is read without a null check, so this branch needs a player to exist unless
-	// DisabledAll is set.
-	if (!DisabledAll)
+	// Until a player exists the cameras are left as they are, unless DisabledAll is set.
+	if (!DisabledAll && PlayerT != null)
 	{
 	PlayerPos = PlayerT.position;
 	// Each distance starts at 10000, so a camera slot that is left empty never counts as the
@@ -73,7 +72,7 @@ public class CamControl : MonoBehaviour
 	if (Cam4 != null) if ((P2C4<P2C1)&&(P2C4<P2C2)&&(P2C4<P2C3)&&(P2C4<P2C5)) Cam4.enabled = true; else Cam4.enabled = false;
 	if (Cam5 != null) if ((P2C5<P2C1)&&(P2C5<P2C2)&&(P2C5<P2C3)&&(P2C5<P2C4)) Cam5.enabled = true; else Cam5.enabled = false;
 	}
-	else 
+	else if (DisabledAll)
 	{
 	if (Cam1 != null) Cam1.enabled = false;
 	if (Cam2 != null) Cam2.enabled = false;

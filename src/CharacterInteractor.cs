@@ -52,9 +52,11 @@ public bool AlternativeSave;
 	 		RayFwd = RayObjT.TransformDirection (Vector3.forward);
 	
 	  		// The ray starts one unit above the origin object's pivot and reaches at most 4 units
-	  		// forward.
-	  		if (Physics.Raycast (new Vector3 (RayObjT.position.x, RayObjT.position.y + 1, RayObjT.position.z), RayFwd, out hit, 4, layerMask))
+	  		// forward. A miss keeps the last hit, so a button still held works on what it showed.
+	  		RaycastHit rayHit;
+	  		if (Physics.Raycast (new Vector3 (RayObjT.position.x, RayObjT.position.y + 1, RayObjT.position.z), RayFwd, out rayHit, 4, layerMask))
 	  		{
+				 hit = rayHit;
 				 // Each tag sets its own ItemType code and reloads ResetScan; OnGUI reads these
 				 // codes, so the numbers here and there must stay in step.
 				 if (hit.collider.tag == "OpenDoor")
@@ -86,8 +88,8 @@ public bool AlternativeSave;
 				{
 				 ItemType = 5;
 				 ResetScan = 5;
-				 // Kept apart from hit because hit is overwritten every frame and may no longer
-				 // point at the item when the take button is pressed.
+				 // Kept apart from hit because hit is overwritten by each later hit and may no
+				 // longer point at the item when the take button is pressed.
 				 LastItemHit = hit;
 				}
 				
@@ -156,7 +158,8 @@ public bool AlternativeSave;
 		if (UMStats.Paused == false && UMStats.CustomPause == false)
 		{
 				// The E key triggers the same action as the button; OnGUI can run several times
-				// per frame, and GetKeyDown stays true for that whole frame.
+				// per frame, and GetKeyDown stays true for that whole frame, so ItemType is
+				// cleared after the first run that saw E.
 				if (ItemType == 1)
 				if (GUI.Button(Buttons, UMLang.OpenT+"/"+UMLang.CloseT, LocalGUI) || Input.GetKeyDown(KeyCode.E))
 				hit.collider.SendMessage("OpCl");
@@ -239,6 +242,9 @@ public bool AlternativeSave;
 				if (ItemType == 9)
 				if (GUI.Button(Buttons, UMLang.LookT, LocalGUI) || Input.GetKeyDown(KeyCode.E))
 				hit.collider.SendMessage("ShowMessBox");
+				
+				if (Input.GetKeyDown(KeyCode.E))
+				ItemType = 0;
 		}
 	}
 
@@ -251,7 +257,7 @@ public bool AlternativeSave;
 	{
 		if (Mode == 1)
 		{
-		if (RayObj == null)
+		if (RayObj == null && Camera.main != null)
 		{
 		RayObj = Camera.main.gameObject;
 		Debug.Log("Interactor: Raycasting from camera.");

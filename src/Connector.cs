@@ -62,6 +62,7 @@ public static float LocalTimer;
  void Awake()
  {
  CurrentScene = Application.loadedLevelName;
+ FPSCon = false;
  	if (GameObject.Find("FPS_Shooting")!=null)
 	{
 	FPSCon = true;

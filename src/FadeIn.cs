@@ -88,7 +88,7 @@ public class FadeIn : MonoBehaviour
  {
  
  	if (LevelBegin == false)
-	TimerUp += 0.9f*Time.fixedDeltaTime;
+	TimerUp += 0.9f*Time.unscaledDeltaTime;
 	
  	// Static texts let other scripts change the labels; a null value leaves the current text as it
  	// is.

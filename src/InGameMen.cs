@@ -5,7 +5,7 @@ public class InGameMen : MonoBehaviour
 
 public bool InGameSaveOption = false;
 public bool DeathMen = true;
-private int DeathDelay = 1;
+private float DeathDelay = 1;
 [System.NonSerialized]
 public static bool DeathMenShow;
 
@@ -64,7 +64,7 @@ private Rect ExitR;
 		if (DeathMen == true && UMHar.PlayerHP < 1)
 		{
 			if(DeathDelay > 0)
-			DeathDelay = (int) (DeathDelay - 0.9f*Time.deltaTime);
+			DeathDelay = DeathDelay - 0.9f*Time.deltaTime;
 			else
 			DeathMenShow = true;
 		}

@@ -172,8 +172,8 @@ public class InventoryUP : UnityEngine.MonoBehaviour
                             ItemListing++;
                         }
                     }
-                    // Item taps only record the slot. They have no PressDelay, so a held touch
-                    // re-records the same slot on every frame.
+                    // Item taps only record the slot, then wait out PressDelay like the buttons, so
+                    // a held touch uses the item once.
                     if (PlaceForItemQ_1.Contains(touchPosition))
                     {
                         DoSomthingWithItem(1);
@@ -583,6 +583,7 @@ public class InventoryUP : UnityEngine.MonoBehaviour
     /// </summary>
     private void DoSomthingWithItem(int ChB)
     {
+        PressDelay = 10;
         SlotPressedID = ChB;
     }
     

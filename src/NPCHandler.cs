@@ -145,7 +145,7 @@ public static Transform NearPlayer;
 		
 		if(NPC_Stats[ArrInUse] == 1)
 		  if(NPCPrefabsS[ArrInUse].tag == "NPC" || NPCPrefabsS[ArrInUse].tag == "Monster")
-		if(CreatedNPC[ArrInUse] == null){
+		if(CreatedNPC[ArrInUse] == null && NearPlayer != null){
 		
 		CreatedNPC[ArrInUse] = (GameObject)Instantiate(NPCPrefabsS[ArrInUse], new Vector3(NearPlayer.position.x+0.5f, NearPlayer.position.y, NearPlayer.position.z), Quaternion.Euler(0, 90, 0));
 		
@@ -158,8 +158,8 @@ public static Transform NearPlayer;
 	
 	
 		/// <summary>
-		/// Refreshes the stats from the live characters, so CreateFollovers sees the current
-		/// values.
+		/// Refreshes the stats from the live NPC- or Monster-tagged characters, so CreateFollovers
+		/// sees the current values.
 		/// </summary>
 		public static void CheckFollovers(){
      ArrSize = NPCPrefabsS.Length-1;
@@ -169,7 +169,7 @@ public static Transform NearPlayer;
 
      for(ArrInUse = ArrSize; ArrInUse != -1; ArrInUse--)
 		
-		if(CreatedNPC[ArrInUse] != null){
+		if(CreatedNPC[ArrInUse] != null && (CreatedNPC[ArrInUse].tag == "NPC" || CreatedNPC[ArrInUse].tag == "Monster")){
 		
 		NPC_Stats[ArrInUse] = ((Monster)CreatedNPC[ArrInUse].GetComponent(typeof(Monster))).GetStat(1);
 		

@@ -175,7 +175,8 @@ public class ThirdPersonDirectControl : MonoBehaviour
                {
                     ThirdPersonDirectControl.animator.SetBool("SpellCast",false);
                     this.DoDamage = true;
-                    if(this.AtkType == 2)
+                    // Without the weapon object the spell is cast from the head object below.
+                    if(this.AtkType == 2 && this.PlayerDDT != null)
                     {
                          // A spell costs MagicLevel*10 MP. The check requires MP left over above
                          // that cost, not just equal to it.
@@ -209,13 +210,13 @@ public class ThirdPersonDirectControl : MonoBehaviour
                     {
                          if (this.AtkType == 1)
                          {
-                              // A melee ray that misses leaves DoDamage set. Each frame it tries
-                              // again until it hits or the next attack clears it.
+                              // One attempt consumes the request whether the melee ray hits or
+                              // not, so a missed swing does not land later.
+                              this.DoDamage = false;
+                              this.NODamage = this.MeleeAttackRecharge;
                               if(Physics.Raycast(this.PlayerDDT.position,this.PlayerDDTFwd, out this.hit,CurrentWeaponRange,this.layerMask))
                               {
                                    this.CheckHit();
-                                   this.DoDamage = false;
-                                   this.NODamage = this.MeleeAttackRecharge;
                               }
                          }
                          

@@ -269,7 +269,7 @@ public class UMLang : MonoBehaviour
             Cemetery = "Cemetery";
             // The 80 here is display text only; changing the actual threshold elsewhere requires
             // updating both languages by hand.
-            MainObj = "You can't get anywhere until more than 80 zombies roam the streets.";
+            MainObj = "You can't get anywhere while more than 80 zombies roam the streets.";
             MainObj1 = "Collect 20 ghost candles to summon a boss";
         }
 

@@ -47,7 +47,7 @@ public class StatsBars : MonoBehaviour {
 			FirstBar = new Rect(Screen.width*0.1f, Screen.height*0.01f, Screen.width*0.46f, Screen.width*0.04f);
 			SecondBar = new Rect(Screen.width*0.1f, Screen.height*0.09f, Screen.width*0.46f, Screen.width*0.04f);
 			ThirdBar = new Rect(Screen.width*0.1f, Screen.height*0.19f, Screen.width*0.46f, Screen.width*0.04f);
-			SkillPointsR = new Rect(Screen.width*0.1f+Screen.width*0.24f, Screen.height*0.09f, Screen.width*0.04f, Screen.width*0.04f);
+			SkillPointsR = new Rect(Screen.width*0.1f+Screen.width*0.47f, Screen.height*0.19f, Screen.width*0.04f, Screen.width*0.04f);
 		}
 		
 	}

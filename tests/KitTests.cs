@@ -76,7 +76,7 @@ public class KitTests
         Runner.Frames(1);
         Assert.True(!UMStats.Paused && Time.timeScale == 1 && !Shows("Pause"));
         Hurt(100);
-        Runner.Frames(1);
+        Runner.Frames(60);
         Assert.True(InGameMen.DeathMenShow && UMStats.Paused && Shows("Death"));
         Click("Exit");
         Assert.Equal("MainMenu", Application.loadedLevelName);
@@ -111,6 +111,15 @@ public class KitTests
         // The item equipped at the save is on its mount again.
         Assert.Equal(1, PlaceItems.ItemInRightHand);
         Assert.Equal("RightHand", Find("TT(Clone)").transform.parent.name);
+        // A mount not yet in the scene: the saved item waits for it, then goes on it.
+        Harness.Start("MainMenu", true);
+        Runner.Frames(1);
+        Click("Load Game");
+        Scenes.Get<PlaceItems>(Find("PlaceItems")).PlaceForItem1 = "Saddle";
+        Runner.Frames(15);
+        new GameObject("Saddle");
+        Runner.Frames(11);
+        Assert.True(Engine.Errors.Count == 0 && Find("TT(Clone)").transform.parent.name == "Saddle");
     }
 
     [Fact]
@@ -138,6 +147,13 @@ public class KitTests
         Assert.True(Texture("Cell") && Texture("HealPotion") && Shows("1"));
         Cell(1);
         Assert.True(UMHar.PlayerHP == hp + 25 && UMItems.Item[20] == 0 && Shows("Health + 25"));
+        // A finger held on the cell uses the item once.
+        UMItems.GiveItem(2, 20);
+        Hurt(60);
+        hp = UMHar.PlayerHP;
+        Runner.Tap(589, 97, 5);
+        Runner.Frames(11);
+        Assert.True(UMHar.PlayerHP == hp + 25 && UMItems.Item[20] == 1);
     }
 
     [Fact]
@@ -175,13 +191,24 @@ public class KitTests
         Assert.True(Fireballs.Dusts[0].GetComponent<ParticleSystem>().isPlaying && Fireballs.Dusts[0].transform.position == At("Barrel"));
         Melee();
         Assert.Null(Find("Barrel"));
+        // A swing at nothing is over: turned past the other zombie, it does not land.
+        float other = Mob("Zombie(Clone)").HP;
+        Melee();
         Face(2);
+        Assert.Equal(other, Mob("Zombie(Clone)").HP);
         Melee();
         Assert.True(Mob("Zombie").HP <= 0);
         // Blood keeps a cursor of its own: the first blood is the pool's first.
         Assert.True(Fireballs.Bloods[0].GetComponent<ParticleSystem>().isPlaying && Fireballs.Bloods[0].transform.position == At("Zombie"));
         Hurt(5);
         Assert.True(UMHar.PlayerHP < 100);
+        // Without its weapon object the player casts the spell from its head.
+        Harness.Start("Level_1");
+        Scenes.Get<Connector>(Find("Connector")).PlayerPrefab.GetComponent<ThirdPersonDirectControl>().CloseCombatDamageDealer = "Staff";
+        Runner.Frames(120);
+        Connector.Player.GetComponent<ThirdPersonDirectControl>().Attack(10, 2);
+        Runner.Frames(60);
+        Assert.True(UMHar.PlayerMP == 90 && Engine.Errors.Count == 0);
     }
 
     [Fact]
@@ -318,6 +345,8 @@ public class KitTests
         Mob("Guard(Clone)").FollowPlayer(true);
         Runner.Frames(200);
         Assert.InRange(Vector3.Distance(At("Guard(Clone)"), Connector.Player.transform.position), 1.9f, 2.1f);
+        // A spawned thing that is no character is left out of the followers, and the warp works.
+        NPCHandler.CreatedNPC[2] = new GameObject("Cart");
         Face(-3);
         Use();
         Runner.Frames(2);

@@ -286,6 +286,7 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float deltaTime { get { return FrameTime * timeScale; } }
         public static float fixedDeltaTime { get { return 0.02f; } }
+        public static float unscaledDeltaTime { get { return FrameTime; } }
         public static float time { get; internal set; }
     }
 
