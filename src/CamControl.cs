@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo;
-using Boo.Lang;
 
 [System.Serializable]
 public class CamControl : MonoBehaviour

@@ -617,8 +617,7 @@ public class InventoryUP : UnityEngine.MonoBehaviour
         if (!(ItemTexture == null))
         {
             UnityEngine.GUI.DrawTexture(PlaceForItemLocateR, (UnityEngine.Texture) ItemTexture);
-            // Uses Boo's addition helper to turn the count into a string.
-            UnityEngine.GUI.Label(PlaceForItemLocateQR, Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ItemID_N));
+            UnityEngine.GUI.Label(PlaceForItemLocateQR, string.Empty + ItemID_N);
         }
     }
     

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -52,7 +51,7 @@ public void  OnGUI (){
 bool True = true;
 if (QestIsActive == True){
 UnityEngine.GUI.DrawTexture(PortraitR,ItemPortrait);
-UnityEngine.GUI.Label(CounterR,RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)CollectedItems,"/"),(object)NowManyItemsToCollect),UMStats.IMG);
+UnityEngine.GUI.Label(CounterR,CollectedItems+"/"+NowManyItemsToCollect,UMStats.IMG);
 }
 }
 public void  InitQ (){

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -68,14 +67,14 @@ MonsterCheck = 2;
 }
 public void  CheckMonsters (){
 Monsters = UnityEngine.GameObject.FindGameObjectsWithTag("Monster");
-if (RuntimeServices.op_Equality((System.Array)Monsters,(System.Array)null)){
+if (Monsters == null){
 UnityEngine.Debug.Log("Quest: There is no creachers tagged as Monster.");
 } else {
 // Each matching monster answers MonsterCheck by adding to Connector.MonsterKilled. It is reset
 // before and after so that only this pass is counted.
 Connector.MonsterKilled = 0;
 for (int i = 0; i < Monsters.Length; i ++) { 
-if (Monsters[i].name == MonsterName || Monsters[i].name == RuntimeServices.op_Addition(MonsterName,"(Clone)")){
+if (Monsters[i].name == MonsterName || Monsters[i].name == MonsterName+"(Clone)"){
 Monsters[i].SendMessage("MonsterCheck");
 }
 }
@@ -88,9 +87,9 @@ bool True = true;
 if (QestIsActive == True){
 UnityEngine.GUI.DrawTexture(MonsterPortraitR,MonsterPortrait);
 if (!MonsterCountWithoutQuest){
-UnityEngine.GUI.Label(MonsterCounterR,RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)KilledMonsters,"/"),(object)NowManyMonstersToKill),UMStats.IMG);
+UnityEngine.GUI.Label(MonsterCounterR,KilledMonsters+"/"+NowManyMonstersToKill,UMStats.IMG);
 } else {
-UnityEngine.GUI.Label(MonsterCounterR,RuntimeServices.op_Addition((object)KilledMonsters," "),UMStats.IMG);
+UnityEngine.GUI.Label(MonsterCounterR,KilledMonsters+" ",UMStats.IMG);
 }
 }
 }
