@@ -268,7 +268,6 @@ PI(10);
 /// mount is not found, so FindBones tries the slot again.
 /// </summary>
 public static void  PI ( int ItemNO  ){
-bool True = true;
 if (DownTimer == 0 && PlaceForItemO[ItemNO] != null){
 // Types 1 and 2 take the right hand. Pressing the item already held frees the hand (0).
 if (ItemTypeS[ItemNO] == 1 || ItemTypeS[ItemNO] == 2){
@@ -283,7 +282,7 @@ if (ItemO[ItemNO] == null){
 ItemO[ItemNO] = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(SI[ItemNO],PlaceForItemO[ItemNO].transform.position,PlaceForItemO[ItemNO].transform.rotation);
 ItemO[ItemNO].transform.parent = PlaceForItemO[ItemNO].transform;
 ItemStats[ItemNO] = 1;
-} else if (ItemO[ItemNO].activeInHierarchy == True){
+} else if (ItemO[ItemNO].activeInHierarchy == true){
 ItemStats[ItemNO] = 0;
 ItemO[ItemNO].SetActive(false);
 } else {

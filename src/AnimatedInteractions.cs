@@ -41,7 +41,6 @@ public int AnimationValue;
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool yes = true;
 	
 	
 	// Player and CahrCont are static and shared across every instance. Initialized is retried
@@ -78,12 +77,12 @@ public int AnimationValue;
 	
 	if(ActiveUntil == false){
       if(ConversationController.ConversationState != ActiveIfConversationState)
-	  if(IActive == yes)
+	  if(IActive == true)
        DisableInteraction();
 	}
     else {
        if(ConversationController.ConversationState == ActiveUntilState)
-	  if(IActive == yes)
+	  if(IActive == true)
        DisableInteraction();
 	}
 	

@@ -108,7 +108,6 @@ public class Controls : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
 		// This pushes the remaining ammo to the on-screen counter every frame.
 		MTButtons.ShowVal[0] = this.ShitsConunt;
 
@@ -204,7 +203,7 @@ public class Controls : MonoBehaviour
 			this.DropShit();
 		}
 
-		if (MTButtons.Button(0) == isTrue)
+		if (MTButtons.Button(0) == true)
 		{
 			MTButtons.ButtonPressed[0] = false;
 			this.DropShit();

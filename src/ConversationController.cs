@@ -68,7 +68,6 @@ Button2R = new Rect(Screen.width * 0.05f, Screen.height * 0.86f, Screen.width * 
 	// Update is called once per frame
 	public virtual void Update () {
 	
-    bool yes = true;
 	
 	 // UncheckPause records that this controller set the pause, so it clears only a pause it set
 	 // itself.
@@ -76,7 +75,7 @@ Button2R = new Rect(Screen.width * 0.05f, Screen.height * 0.86f, Screen.width * 
 	  UMStats.CustomPause = true;
       UncheckPause = true;
 		}
-  else if (UncheckPause == yes){
+  else if (UncheckPause == true){
 	  UMStats.CustomPause = false;
       UncheckPause = false;
 		}

@@ -18,10 +18,9 @@ public class Destructble : MonoBehaviour
     /// </summary>
     public virtual void TakeDamage(float Damage)
     {
-        bool _ = true;
         this.ObjectHP = (int)(this.ObjectHP - Damage);
         // Dust comes from the shared pool, so it plays on every hit, including the final one.
-        if (this.UseEffects == _) Fireballs.CastDust(this.transform);
+        if (this.UseEffects == true) Fireballs.CastDust(this.transform);
         if (this.ObjectHP <= 0) this.gameObject.SetActive(false);
     }
 }

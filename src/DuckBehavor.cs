@@ -49,7 +49,6 @@ public class DuckBehavor : MonoBehaviour
 
     public virtual void Start()
     {
-        bool _ = true;
         this.BEaten = 0;
         this.grow = false;
         this.DuckSpeed = this.SpeedOfDick;
@@ -58,12 +57,11 @@ public class DuckBehavor : MonoBehaviour
         this.anim = (Animator)this.GetComponent(typeof(Animator));
         // A Standing duck never moves: the walk block, the terrain scan and the turn and dive
         // behaviours all check Standing.
-        if (this.Standing == _) this.Move = false;
+        if (this.Standing == true) this.Move = false;
     }
 
     public virtual void Update()
     {
-        bool _ = true;
         this.cacheAll();
         this.Timers();
         this.anim.SetBool("Feed", false);
@@ -75,18 +73,18 @@ public class DuckBehavor : MonoBehaviour
             this.Move = true;
             // Looks 3 units ahead; hitting "Terrain" stops the duck for this frame and turns it a
             // random -180..179 degrees, then waits 100 frames before scanning again.
-            if (Physics.Raycast(this.DuckP, this.fwd, out this.hit, (float)3) && this.hit.collider.tag == "Terrain")
+            if (Physics.Raycast(this.DuckP, this.fwd, out this.hit, 3) && this.hit.collider.tag == "Terrain")
             {
                 this.scanDelay = 100;
                 this.Move = false;
                 this.randomRotate = Random.Range(-180, 180);
-                this.DuckT.Rotate(new Vector3((float)0, (float)this.randomRotate, (float)0));
+                this.DuckT.Rotate(new Vector3(0, this.randomRotate, 0));
             }
         }
 
-        if (this.Move == _ && !this.Standing)
+        if (this.Move == true && !this.Standing)
         {
-            if (this.Feding == _)
+            if (this.Feding == true)
             {
                 // Feeding forces the duck to move even if StillBehavor was set, and clears
                 // StillBehavor for good.
@@ -95,11 +93,11 @@ public class DuckBehavor : MonoBehaviour
             }
 
             if (!this.Feding) this.DuckSpeed = this.SpeedOfDick;
-            if (this.StillBehavor == _) this.DuckSpeed = 0;
+            if (this.StillBehavor == true) this.DuckSpeed = 0;
             this.DuckT.Translate(Vector3.forward * this.DuckSpeed * Time.deltaTime);
         }
 
-        if (this.Feding == _)
+        if (this.Feding == true)
         {
             // FoodLocation must be set by DFeed before Feding is true; it is read every frame
             // while feeding.
@@ -116,7 +114,7 @@ public class DuckBehavor : MonoBehaviour
             }
         }
 
-        if (this.grow == _)
+        if (this.grow == true)
         {
             // Time.time is seconds since start, so after the first second the lerp is clamped and
             // the scale snaps straight to maxScale.
@@ -135,7 +133,7 @@ public class DuckBehavor : MonoBehaviour
             if (this.BehavorRandom == 1 && !this.Standing)
             {
                 this.randomRotate = Random.Range(-30, 30);
-                this.DuckT.Rotate(new Vector3((float)0, (float)this.randomRotate, (float)0));
+                this.DuckT.Rotate(new Vector3(0, this.randomRotate, 0));
                 this.BehavorTimer = 300;
             }
 

@@ -26,13 +26,12 @@ public class FireballFly : MonoBehaviour
 
     public virtual void Update()
     {
-        bool _ = true;
         // Layer mask 1024 is layer 10 alone; inverted, the ray hits every layer except 10.
         this.layerMask = 1024;
         this.layerMask = ~this.layerMask;
         // A pooled fireball flies only after FireballInputs; when Lifetime runs out it stops its
         // particles and casts one explosion, then waits to be fired again.
-        if (this.Fired == _)
+        if (this.Fired == true)
             if (!(this.Lifetime <= 0))
             {
                 this.Lifetime -= 1 * Time.deltaTime;
@@ -42,7 +41,7 @@ public class FireballFly : MonoBehaviour
                 // Speed grows by 7 units per second each second; FireballInputs resets it, so every
                 // shot starts at 7.
                 this.FireBallSpeed += 7 * Time.deltaTime;
-                this.transform.Rotate(Vector3.up * (float)5);
+                this.transform.Rotate(Vector3.up * 5);
                 // Checks 0.7 units ahead along the flight direction; any hit ends the flight on
                 // the next frame through Lifetime = 0.
                 if (
@@ -50,7 +49,7 @@ public class FireballFly : MonoBehaviour
                         this.FireballT.position,
                         this.Direction,
                         out this.hit,
-                        (float)0.7F,
+                        0.7f,
                         this.layerMask
                     ) && this.hit.collider != null
                 )
@@ -60,7 +59,7 @@ public class FireballFly : MonoBehaviour
                     // Push force scales with MagicLevel, e.g. level 2 gives Direction * 400.
                     if (this.hit.collider.GetComponent<Rigidbody>() != null)
                         this.hit.collider.GetComponent<Rigidbody>()
-                            .AddForce(this.Direction * (float)UMHar.MagicLevel * 200f);
+                            .AddForce(this.Direction * UMHar.MagicLevel * 200f);
                 }
             }
             else

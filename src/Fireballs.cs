@@ -43,7 +43,7 @@ public class Fireballs : MonoBehaviour
                  typeof(ParticleSystem)
              )).Pause(), this.EffectsAllCount--)
             Fireballs.FireBalls[this.EffectsAllCount - 1] = (GameObject)Object.Instantiate(
-                this.FireBall, Vector3.zero, Quaternion.Euler((float)0, (float)0, (float)0)
+                this.FireBall, Vector3.zero, Quaternion.Euler(0, 0, 0)
             );
         this.EffectsAllCount = Fireballs.EffectsAll;
         for (; this.EffectsAllCount != 0;
@@ -51,7 +51,7 @@ public class Fireballs : MonoBehaviour
                  typeof(ParticleSystem)
              )).Pause(), this.EffectsAllCount--)
             Fireballs.Explosions[this.EffectsAllCount - 1] = (GameObject)Object.Instantiate(
-                this.Explosion, Vector3.zero, Quaternion.Euler((float)0, (float)0, (float)0)
+                this.Explosion, Vector3.zero, Quaternion.Euler(0, 0, 0)
             );
         this.EffectsAllCount = Fireballs.EffectsAll;
         for (; this.EffectsAllCount != 0;
@@ -59,7 +59,7 @@ public class Fireballs : MonoBehaviour
                  typeof(ParticleSystem)
              )).Pause(), this.EffectsAllCount--)
             Fireballs.Dusts[this.EffectsAllCount - 1] = (GameObject)Object.Instantiate(
-                this.Dust, Vector3.zero, Quaternion.Euler((float)0, (float)0, (float)0)
+                this.Dust, Vector3.zero, Quaternion.Euler(0, 0, 0)
             );
         this.EffectsAllCount = Fireballs.EffectsAll;
         for (; this.EffectsAllCount != 0;
@@ -67,7 +67,7 @@ public class Fireballs : MonoBehaviour
                  typeof(ParticleSystem)
              )).Pause(), this.EffectsAllCount--)
             Fireballs.Bloods[this.EffectsAllCount - 1] = (GameObject)Object.Instantiate(
-                this.Blood, Vector3.zero, Quaternion.Euler((float)0, (float)0, (float)0)
+                this.Blood, Vector3.zero, Quaternion.Euler(0, 0, 0)
             );
     }
 

@@ -26,7 +26,7 @@ public class HidingRoof : MonoBehaviour
         this.ThisRoof = this.gameObject;
         this.ThisRoofT = this.ThisRoof.transform;
         // The mesh to hide must be the first child's MeshRenderer.
-        this.MeshRe = (MeshRenderer)((Transform)this.ThisRoofT.GetChild(0)).GetComponent(
+        this.MeshRe = (MeshRenderer)this.ThisRoofT.GetChild(0).GetComponent(
             typeof(MeshRenderer)
         );
     }

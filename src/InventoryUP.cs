@@ -219,27 +219,27 @@ public class InventoryUP : UnityEngine.MonoBehaviour
         if (!InventAlwaysOn && !HiddenInvent && !UMStats.Paused && !UMStats.CutSc && !UMStats.CustomPause)
         {
             // Button background and icon are drawn into the same rect, icon on top.
-            UnityEngine.GUI.DrawTexture(InventoryT, (UnityEngine.Texture) InventoryBtn);
-            UnityEngine.GUI.DrawTexture(InventoryT, (UnityEngine.Texture) Inventory);
+            UnityEngine.GUI.DrawTexture(InventoryT, InventoryBtn);
+            UnityEngine.GUI.DrawTexture(InventoryT, Inventory);
         }
         if (InventOpened == true && !UMStats.Paused && !UMStats.CutSc && !UMStats.CustomPause)
         {
-            UnityEngine.GUI.DrawTexture(PlaceForItem_1, (UnityEngine.Texture) PlaceForItem);
-            UnityEngine.GUI.DrawTexture(PlaceForItem_2, (UnityEngine.Texture) PlaceForItem);
-            UnityEngine.GUI.DrawTexture(PlaceForItem_3, (UnityEngine.Texture) PlaceForItem);
-            UnityEngine.GUI.DrawTexture(PlaceForItem_4, (UnityEngine.Texture) PlaceForItem);
+            UnityEngine.GUI.DrawTexture(PlaceForItem_1, PlaceForItem);
+            UnityEngine.GUI.DrawTexture(PlaceForItem_2, PlaceForItem);
+            UnityEngine.GUI.DrawTexture(PlaceForItem_3, PlaceForItem);
+            UnityEngine.GUI.DrawTexture(PlaceForItem_4, PlaceForItem);
             if (!OneLineInvent)
             {
-                UnityEngine.GUI.DrawTexture(PlaceForItem_5, (UnityEngine.Texture) PlaceForItem);
-                UnityEngine.GUI.DrawTexture(PlaceForItem_6, (UnityEngine.Texture) PlaceForItem);
-                UnityEngine.GUI.DrawTexture(PlaceForItem_7, (UnityEngine.Texture) PlaceForItem);
-                UnityEngine.GUI.DrawTexture(PlaceForItem_8, (UnityEngine.Texture) PlaceForItem);
+                UnityEngine.GUI.DrawTexture(PlaceForItem_5, PlaceForItem);
+                UnityEngine.GUI.DrawTexture(PlaceForItem_6, PlaceForItem);
+                UnityEngine.GUI.DrawTexture(PlaceForItem_7, PlaceForItem);
+                UnityEngine.GUI.DrawTexture(PlaceForItem_8, PlaceForItem);
             }
-            UnityEngine.GUI.DrawTexture(ArrowLeftR, (UnityEngine.Texture) ArrowLeft);
-            UnityEngine.GUI.DrawTexture(ArrowRightR, (UnityEngine.Texture) ArrowRight);
+            UnityEngine.GUI.DrawTexture(ArrowLeftR, ArrowLeft);
+            UnityEngine.GUI.DrawTexture(ArrowRightR, ArrowRight);
             if (EquippingCharacter == true)
             {
-                UnityEngine.GUI.DrawTexture(PlaceForWeapon, (UnityEngine.Texture) PlaceForItem);
+                UnityEngine.GUI.DrawTexture(PlaceForWeapon, PlaceForItem);
             }
             // The walk starts at countdown id MaxSlots (index 1) and SlotsUsed counts down only
             // for items the player holds, so the page filters below work on the position among
@@ -616,7 +616,7 @@ public class InventoryUP : UnityEngine.MonoBehaviour
         // Items with no icon are skipped entirely, so their count is not drawn either.
         if (!(ItemTexture == null))
         {
-            UnityEngine.GUI.DrawTexture(PlaceForItemLocateR, (UnityEngine.Texture) ItemTexture);
+            UnityEngine.GUI.DrawTexture(PlaceForItemLocateR, ItemTexture);
             UnityEngine.GUI.Label(PlaceForItemLocateQR, string.Empty + ItemID_N);
         }
     }

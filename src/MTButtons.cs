@@ -113,7 +113,6 @@ public class MTButtons : MonoBehaviour {
 			}
 		}
 	public static bool Button(int Mode){
-		bool b = true;
-		return (ButtonPressed[Mode]==b?1:0) != 0;
+		return ButtonPressed[Mode];
 	}
 }

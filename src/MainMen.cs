@@ -59,7 +59,6 @@ public class MainMen : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        bool Load;
         // Font size follows screen height, so the title scales with the device.
         LargeMen.fontSize = (int) (UnityEngine.Screen.height * 0.2f);
         MenGUI = UMStats.AMG;
@@ -71,8 +70,7 @@ public class MainMen : UnityEngine.MonoBehaviour
         MenHight += 0.15f;
         // If UMStats.USL is not yet set here, no LoadR rect is built, even if OnGUI later sees it
         // as true.
-        Load = UMStats.USL == true;
-        if (Load)
+        if (UMStats.USL == true)
         {
             LoadR = new UnityEngine.Rect(UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * MenHight, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.1f);
             MenHight += 0.15f;
@@ -92,7 +90,7 @@ public class MainMen : UnityEngine.MonoBehaviour
         LeftMen_Mid = new UnityEngine.Rect(UnityEngine.Screen.width * 0.05f, UnityEngine.Screen.height * 0.35f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.1f);
         RightMen_Up = new UnityEngine.Rect(UnityEngine.Screen.width * 0.4f, UnityEngine.Screen.height * 0.25f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.1f);
         RightMen_Mid = new UnityEngine.Rect(UnityEngine.Screen.width * 0.4f, UnityEngine.Screen.height * 0.35f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.1f);
-        LeftArr = new UnityEngine.Rect((float) 0, UnityEngine.Screen.height * 0.3f, UnityEngine.Screen.width * 0.2f, UnityEngine.Screen.width * 0.2f);
+        LeftArr = new UnityEngine.Rect(0, UnityEngine.Screen.height * 0.3f, UnityEngine.Screen.width * 0.2f, UnityEngine.Screen.width * 0.2f);
         RightArr = new UnityEngine.Rect(UnityEngine.Screen.width * 0.8f, UnityEngine.Screen.height * 0.3f, UnityEngine.Screen.width * 0.2f, UnityEngine.Screen.width * 0.2f);
         TitleR = new UnityEngine.Rect(UnityEngine.Screen.width * 0.2f, UnityEngine.Screen.height * 0.01f, UnityEngine.Screen.width * 0.6f, UnityEngine.Screen.height * 0.2f);
         // 0 means no language stored yet, 1 means English and 2 means Russian. This differs from
@@ -119,7 +117,6 @@ public class MainMen : UnityEngine.MonoBehaviour
     
     public virtual void OnGUI()
     {
-        bool Load;
         if (MenStat == 0)
         {
             if (LangPicked == 0)
@@ -134,13 +131,13 @@ public class MainMen : UnityEngine.MonoBehaviour
                     UMStats.Lang = 0;
                     // PlayerPrefs.Save is not called here, so the choice depends on Unity writing
                     // prefs when the app quits.
-                    UnityEngine.PlayerPrefs.SetFloat("LangPicked", (float) 1);
+                    UnityEngine.PlayerPrefs.SetFloat("LangPicked", 1);
                 }
                 if (UnityEngine.GUI.Button(MedMen_1R, UMLang.Russian, MenGUI))
                 {
                     MenStat = 1;
                     UMStats.Lang = 1;
-                    UnityEngine.PlayerPrefs.SetFloat("LangPicked", (float) 2);
+                    UnityEngine.PlayerPrefs.SetFloat("LangPicked", 2);
                 }
             }
             else
@@ -159,8 +156,7 @@ public class MainMen : UnityEngine.MonoBehaviour
         }
         if (MenStat == 1)
         {
-            Load = UMStats.USL == true;
-            if (Load)
+            if (UMStats.USL == true)
             {
                 NG = UMLang.NewGame;
             }
@@ -223,12 +219,12 @@ public class MainMen : UnityEngine.MonoBehaviour
             if (UMStats.Lang == 0 && UnityEngine.GUI.Button(RightMen_Up, UMLang.English, MenGUI))
             {
                 UMStats.Lang = 1;
-                UnityEngine.PlayerPrefs.SetFloat("LangPicked", (float) 2);
+                UnityEngine.PlayerPrefs.SetFloat("LangPicked", 2);
             }
             if (UMStats.Lang == 1 && UnityEngine.GUI.Button(RightMen_Up, UMLang.Russian, MenGUI))
             {
                 UMStats.Lang = 0;
-                UnityEngine.PlayerPrefs.SetFloat("LangPicked", (float) 1);
+                UnityEngine.PlayerPrefs.SetFloat("LangPicked", 1);
             }
             if (UseSensetiveOpt == true)
             {
@@ -270,7 +266,7 @@ public class MainMen : UnityEngine.MonoBehaviour
             {
                 MenStat = 1;
                 PressDelay = 10;
-                UnityEngine.PlayerPrefs.SetFloat("Sens", (float) UMStats.Sens);
+                UnityEngine.PlayerPrefs.SetFloat("Sens", UMStats.Sens);
             }
         }
         if (MenStat == 11)

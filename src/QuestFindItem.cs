@@ -22,10 +22,9 @@ private int ItemsAtBeginning;
 public static bool QestIsActive;
 public static bool QuestComplited;
 public void  Start (){
-bool True = true;
 QuestComplited = false;
 CollectedItems = 0;
-if (ActiveAtStart == True){
+if (ActiveAtStart == true){
 InitQ();
 } else {
 QestIsActive = false;
@@ -48,8 +47,7 @@ CollectedItems = CollectedItems+1;
 }
 }
 public void  OnGUI (){
-bool True = true;
-if (QestIsActive == True){
+if (QestIsActive == true){
 UnityEngine.GUI.DrawTexture(PortraitR,ItemPortrait);
 UnityEngine.GUI.Label(CounterR,CollectedItems+"/"+NowManyItemsToCollect,UMStats.IMG);
 }

@@ -22,7 +22,6 @@ private float MonsterCheck = 0;
 public static bool QestIsActive;
 public static bool QuestComplited;
 public void  Start (){
-bool True = true;
 // In count-only mode the quest starts as completed, so it never sets a quest state and only keeps
 // the counter up to date.
 if (!MonsterCountWithoutQuest){
@@ -30,7 +29,7 @@ QuestComplited = false;
 } else {
 QuestComplited = true;
 }
-if (ActiveAtStart == True){
+if (ActiveAtStart == true){
 QestIsActive = true;
 } else {
 QestIsActive = false;
@@ -39,7 +38,6 @@ MonsterPortraitR = new UnityEngine.Rect(UnityEngine.Screen.width*0.8f,UnityEngin
 MonsterCounterR = new UnityEngine.Rect(UnityEngine.Screen.width*0.9f,UnityEngine.Screen.height*0.2f,UnityEngine.Screen.width*0.07f,UnityEngine.Screen.width*0.07f);
 }
 public void  Update (){
-bool True = true;
 if (!QuestComplited){
 if (MonsterCheck > 0){
 // Counting runs again about every 2.5 s: 2 divided by 0.8 per second.
@@ -55,7 +53,7 @@ UnityEngine.Debug.Log("Quest: Quest complited.");
 UMQuests.SetQuest(QestID,SetQestStateIfComplited);
 }
 } else {
-if (MonsterCountWithoutQuest == True){
+if (MonsterCountWithoutQuest == true){
 if (MonsterCheck > 0){
 MonsterCheck = MonsterCheck-0.8f*UnityEngine.Time.deltaTime;
 } else {
@@ -83,8 +81,7 @@ Connector.MonsterKilled = 0;
 }
 }
 public void  OnGUI (){
-bool True = true;
-if (QestIsActive == True){
+if (QestIsActive == true){
 UnityEngine.GUI.DrawTexture(MonsterPortraitR,MonsterPortrait);
 if (!MonsterCountWithoutQuest){
 UnityEngine.GUI.Label(MonsterCounterR,KilledMonsters+"/"+NowManyMonstersToKill,UMStats.IMG);

@@ -27,7 +27,6 @@ public bool NoPause;
 	// Update is called once per frame
 	public virtual void Update () {
 	
-	bool yes = true;
 	
 	if(StartThisReply == ConversationController.ConversationState){
 		// Character must be 0 or 1, the length of Portrait.
@@ -54,7 +53,7 @@ public bool NoPause;
 		ConversationController.Button2Name = " ";
 		
 		// Claiming ActionConvState keeps ConversationController from pausing during this reply.
-		if(NoPause == yes)
+		if(NoPause == true)
 			ConversationController.ActionConvState = StartThisReply;
 		}
 	

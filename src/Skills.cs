@@ -30,17 +30,15 @@ SkButtonR = new UnityEngine.Rect(UnityEngine.Screen.width*0.01f,UnityEngine.Scre
 RamkaR = new UnityEngine.Rect(UnityEngine.Screen.width*0.02f,UnityEngine.Screen.height*0.1f,UnityEngine.Screen.width*0.98f,UnityEngine.Screen.height*0.9f);
 }
 public void  Update (){
-bool True = true;
 if (PressDelay > 0){
 PressDelay--;
 }
-if (Shown == True && UnityEngine.Input.GetKeyDown(KeyCode.Escape)){
+if (Shown == true && UnityEngine.Input.GetKeyDown(KeyCode.Escape)){
 Shown = false;
 UMStats.CustomPause = false;
 }
 }
 public void  OnGUI (){
-bool True = true;
 // The button is shown only when there is no conversation, no pause, and the panel is closed.
 if (ConversationController.ConversationState == 0 && !UMStats.Paused && !Shown){
 UnityEngine.GUI.DrawTexture(SkButtonR,CharacterButton);
@@ -51,7 +49,7 @@ if (UnityEngine.GUI.Button(SkButtonR,String.Empty,EmptyGUI) && PressDelay == 0 &
 ShowSk();
 }
 }
-if (Shown == True){
+if (Shown == true){
 UnityEngine.GUI.DrawTexture(RamkaR,Ramka);
 if (UnityEngine.GUI.Button(SkMenR,UMLang.Stats,LocalMen)){
 }

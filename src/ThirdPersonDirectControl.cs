@@ -315,8 +315,7 @@ public class ThirdPersonDirectControl : MonoBehaviour
 	
 	public virtual void Attack(float Damage, int Type)
 	{
-          bool isTrue = true;
-		if(this.CanAttack == isTrue)
+		if(this.CanAttack == true)
 		{
 			this.AtkType = Type;
 			if(Type == 1)

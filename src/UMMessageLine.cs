@@ -111,7 +111,6 @@ public class UMMessageLine : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool IT = true;
         if (MassageTimer > 0)
         {
             if (LineMode == Mode.SmallBottomLine)
@@ -127,7 +126,7 @@ public class UMMessageLine : MonoBehaviour
 
         // OK is drawn only for a plain box; the Yes/No box has no OK, so the player must pick one
         // of the two choices to close it.
-        if (ShowingBox == IT)
+        if (ShowingBox == true)
         {
             GUI.DrawTexture(ShowingBoxR, Ramk2D);
             GUI.Label(ShowingBoxTextR, textStreengBox, UMStats.SWLO);
@@ -137,7 +136,7 @@ public class UMMessageLine : MonoBehaviour
                 UMStats.CustomPause = false;
             }
 
-            if (ShowinOptBox == IT)
+            if (ShowinOptBox == true)
             {
                 if (GUI.Button(ShowingOptBoxButtonR, UMLang.No, LocalGUI))
                 {
@@ -153,7 +152,7 @@ public class UMMessageLine : MonoBehaviour
                     UMStats.CustomPause = false;
                     // Level loading happens only after Yes and only when LevelLoad was set before
                     // the box was shown; No leaves LevelLoad set for the next Yes box.
-                    if (LevelLoad == IT)
+                    if (LevelLoad == true)
                     {
                         ShowingBox = false;
                         ShowinOptBox = false;

@@ -203,7 +203,6 @@ public class UniUpgrade : MonoBehaviour
 	/// </summary>
 	public virtual void UpgradeStats(int Mode)
 	{
-		bool isTrue = true;
 
 		GUI.DrawTexture(this.PlaceForThis, this.Ramka);
 
@@ -237,7 +236,7 @@ public class UniUpgrade : MonoBehaviour
 
 		// Only a buyable tile shows the screen. ShowUpgrScr is never reset here, so a tile clicked
 		// earlier shows its screen again once UpgradeIDS returns to its ID.
-		if (Mode == 0 && this.ShowUpgrScr == isTrue && UniUpgrade.UpgradeIDS == this.UpgradeID)
+		if (Mode == 0 && this.ShowUpgrScr == true && UniUpgrade.UpgradeIDS == this.UpgradeID)
 		{
 
 			CoinsHandler.UpgradeScr(this.UpgradeText[Stat.Lang], this.UpgradeCost, this.Ramka, this.ButtonStyle, this.UpgradeItemNo, this.BuyText[Stat.Lang], this.DotEnText[Stat.Lang]);
