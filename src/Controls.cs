@@ -8,7 +8,7 @@ public class Controls : MonoBehaviour
 	private GameObject PigeonO;
 	private Transform PigeonT;
 	public float Speed = 0.7f;
-	private float TopSpeep;
+	private float TopSpeed;
 	public int TurnSpeed = 50;
 	private int SpeedDrop = 10;
 	private int RotateDrop = 10;
@@ -28,7 +28,7 @@ public class Controls : MonoBehaviour
 	private Vector3[] LRRaysFwd = new Vector3[2];
 	private bool ReactOnWall;
 	private RaycastHit[] LRRaysHit = new RaycastHit[2];
-	private int ShitsConunt;
+	private int ShitsCount;
 
 	public virtual void Start()
 	{
@@ -36,22 +36,22 @@ public class Controls : MonoBehaviour
 		// or more uses the last tier.
 		if (CoinsHandler.Item[1] == 0)
 		{
-			this.ShitsConunt = 10;
+			this.ShitsCount = 10;
 		}
 
 		if (CoinsHandler.Item[1] == 1)
 		{
-			this.ShitsConunt = 20;
+			this.ShitsCount = 20;
 		}
 
 		if (CoinsHandler.Item[1] == 2)
 		{
-			this.ShitsConunt = 30;
+			this.ShitsCount = 30;
 		}
 
 		if (CoinsHandler.Item[1] >= 3)
 		{
-			this.ShitsConunt = 40;
+			this.ShitsCount = 40;
 		}
 
 		if (CoinsHandler.Item[2] == 0)
@@ -76,22 +76,22 @@ public class Controls : MonoBehaviour
 
 		if (CoinsHandler.Item[3] == 0)
 		{
-			this.TopSpeep = 2f;
+			this.TopSpeed = 2f;
 		}
 
 		if (CoinsHandler.Item[3] == 1)
 		{
-			this.TopSpeep = 2.5f;
+			this.TopSpeed = 2.5f;
 		}
 
 		if (CoinsHandler.Item[3] == 2)
 		{
-			this.TopSpeep = 3.0f;
+			this.TopSpeed = 3.0f;
 		}
 
 		if (CoinsHandler.Item[3] >= 3)
 		{
-			this.TopSpeep = 4.0f;
+			this.TopSpeed = 4.0f;
 		}
 
 		this.LRRaysT[0] = this.LRRays[0].transform;
@@ -109,7 +109,7 @@ public class Controls : MonoBehaviour
 	public virtual void Update()
 	{
 		// This pushes the remaining ammo to the on-screen counter every frame.
-		MTButtons.ShowVal[0] = this.ShitsConunt;
+		MTButtons.ShowVal[0] = this.ShitsCount;
 
 		// SpeedDrop counts frames, not seconds. Ten frames after the last forward input, speed
 		// falls back to the 0.5 cruise.
@@ -151,7 +151,7 @@ public class Controls : MonoBehaviour
 			// ReactOnWall clears.
 			if (!this.ReactOnWall)
 			{
-				this.Speed = this.TopSpeep;
+				this.Speed = this.TopSpeed;
 			}
 			else
 			{
@@ -166,7 +166,7 @@ public class Controls : MonoBehaviour
 		{
 			if (!this.ReactOnWall)
 			{
-				this.Speed = this.TopSpeep;
+				this.Speed = this.TopSpeed;
 			}
 			else
 			{
@@ -366,12 +366,12 @@ public class Controls : MonoBehaviour
 		// Firing with no ammo left ends the round only when the reload timer is also at zero.
 		if (!(this.ShitReload > 0))
 		{
-			if (this.ShitsConunt > 0)
+			if (this.ShitsCount > 0)
 			{
 				// Each shot costs 5 points and each hit gives back 15, so a miss is a net loss.
 				CoinsHandler.CurScore -= 5;
 				UMSounds.SoundPlay(0);
-				this.ShitsConunt--;
+				this.ShitsCount--;
 				// The three projectile objects are reused in a ring. A fourth shot takes back slot
 				// 0, even if that one is still flying.
 				this.PigeonShit[this.poopedShit].SetActive(true);

@@ -33,7 +33,7 @@ public class DuckBehavor : MonoBehaviour
     private float DuckSpeed;
 
     private int BEaten;
-    private bool Feding;
+    private bool Feeding;
     private bool IsFull;
 
     private Vector3 curScale;
@@ -84,7 +84,7 @@ public class DuckBehavor : MonoBehaviour
 
         if (this.Move == true && !this.Standing)
         {
-            if (this.Feding == true)
+            if (this.Feeding == true)
             {
                 // Feeding forces the duck to move even if StillBehavor was set, and clears
                 // StillBehavor for good.
@@ -92,14 +92,14 @@ public class DuckBehavor : MonoBehaviour
                 this.StillBehavor = false;
             }
 
-            if (!this.Feding) this.DuckSpeed = this.SpeedOfDick;
+            if (!this.Feeding) this.DuckSpeed = this.SpeedOfDick;
             if (this.StillBehavor == true) this.DuckSpeed = 0;
             this.DuckT.Translate(Vector3.forward * this.DuckSpeed * Time.deltaTime);
         }
 
-        if (this.Feding == true)
+        if (this.Feeding == true)
         {
-            // FoodLocation must be set by DFeed before Feding is true; it is read every frame
+            // FoodLocation must be set by DFeed before Feeding is true; it is read every frame
             // while feeding.
             this.DistToFood = Vector3.Distance(this.FoodLocation.position, this.DuckP);
             // Looks at the food at the duck's own height so the duck turns only around Y.
@@ -109,7 +109,7 @@ public class DuckBehavor : MonoBehaviour
             if (!(this.DistToFood >= 3))
             {
                 this.anim.SetBool("Feed", true);
-                this.Feding = false;
+                this.Feeding = false;
                 Object.Destroy(this.FoodLocation.gameObject);
             }
         }
@@ -124,7 +124,7 @@ public class DuckBehavor : MonoBehaviour
 
         // A new behaviour is picked only once the timer reaches zero and never while feeding; 0, 3
         // and 4 just wait 300 frames.
-        if (this.BehavorTimer == 0 && !this.Feding)
+        if (this.BehavorTimer == 0 && !this.Feeding)
         {
             this.BehavorRandom = Random.Range(0, 5);
             if (this.BehavorRandom == 0) this.BehavorTimer = 300;
@@ -137,7 +137,7 @@ public class DuckBehavor : MonoBehaviour
                 this.BehavorTimer = 300;
             }
 
-            if (this.BehavorRandom == 2 && !this.Feding && !this.Standing)
+            if (this.BehavorRandom == 2 && !this.Feeding && !this.Standing)
             {
                 this.BehavorTimer = 300;
                 this.Move = false;
@@ -156,7 +156,7 @@ public class DuckBehavor : MonoBehaviour
     /// </summary>
     public virtual void DFeed(Transform FoodLocationF)
     {
-        this.Feding = true;
+        this.Feeding = true;
         this.BehavorRandom = 0;
         this.FoodLocation = FoodLocationF;
     }

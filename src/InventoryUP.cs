@@ -176,37 +176,37 @@ public class InventoryUP : UnityEngine.MonoBehaviour
                     // a held touch uses the item once.
                     if (PlaceForItemQ_1.Contains(touchPosition))
                     {
-                        DoSomthingWithItem(1);
+                        DoSomethingWithItem(1);
                     }
                     if (PlaceForItemQ_2.Contains(touchPosition))
                     {
-                        DoSomthingWithItem(2);
+                        DoSomethingWithItem(2);
                     }
                     if (PlaceForItemQ_3.Contains(touchPosition))
                     {
-                        DoSomthingWithItem(3);
+                        DoSomethingWithItem(3);
                     }
                     if (PlaceForItemQ_4.Contains(touchPosition))
                     {
-                        DoSomthingWithItem(4);
+                        DoSomethingWithItem(4);
                     }
                     if (!OneLineInvent)
                     {
                         if (PlaceForItemQ_5.Contains(touchPosition))
                         {
-                            DoSomthingWithItem(5);
+                            DoSomethingWithItem(5);
                         }
                         if (PlaceForItemQ_6.Contains(touchPosition))
                         {
-                            DoSomthingWithItem(6);
+                            DoSomethingWithItem(6);
                         }
                         if (PlaceForItemQ_7.Contains(touchPosition))
                         {
-                            DoSomthingWithItem(7);
+                            DoSomethingWithItem(7);
                         }
                         if (PlaceForItemQ_8.Contains(touchPosition))
                         {
-                            DoSomthingWithItem(8);
+                            DoSomethingWithItem(8);
                         }
                     }
                 }
@@ -581,7 +581,7 @@ public class InventoryUP : UnityEngine.MonoBehaviour
     /// <summary>
     /// Only records the slot. OnGUI resolves it to an item.
     /// </summary>
-    private void DoSomthingWithItem(int ChB)
+    private void DoSomethingWithItem(int ChB)
     {
         PressDelay = 10;
         SlotPressedID = ChB;
@@ -597,7 +597,7 @@ public class InventoryUP : UnityEngine.MonoBehaviour
     /// Turns the countdown id into an item index, for example with MaxSlots 40, PRI 40 gives 1 and
     /// PRI 38 gives 3.
     /// </summary>
-    private void ProsseingItem(int PRI)
+    private void ProcessingItem(int PRI)
     {
         ItemPressedID = PRI;
         ItemPressedIDRe = MaxSlots1 - ItemPressedID;
@@ -610,7 +610,7 @@ public class InventoryUP : UnityEngine.MonoBehaviour
         // a tap fires for the item shown in the tapped cell. CellID is 0-based, slots 1-based.
         if (SlotPressedID == CellID + 1)
         {
-            ProsseingItem(ItemID);
+            ProcessingItem(ItemID);
             SlotPressedID = -1;
         }
         // Items with no icon are skipped entirely, so their count is not drawn either.

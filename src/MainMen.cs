@@ -45,7 +45,7 @@ public class MainMen : UnityEngine.MonoBehaviour
     private UnityEngine.Rect LevelChoise;
     private float LevelChoiseX;
     private float LevelChoiseY;
-    private string NG = string.Empty;
+    private string NewGameText = string.Empty;
     [NonSerialized]
     public static float MenHight;
     
@@ -158,13 +158,13 @@ public class MainMen : UnityEngine.MonoBehaviour
         {
             if (UMStats.USL == true)
             {
-                NG = UMLang.NewGame;
+                NewGameText = UMLang.NewGame;
             }
             else
             {
-                NG = UMLang.StartGame;
+                NewGameText = UMLang.StartGame;
             }
-            if (UnityEngine.GUI.Button(NewGameR, NG, MenGUI) && !UseCustomNewGame)
+            if (UnityEngine.GUI.Button(NewGameR, NewGameText, MenGUI) && !UseCustomNewGame)
             {
                 MenStat = 100;
                 // The flags and resets after LoadLevel still run this frame, because the level

@@ -144,10 +144,10 @@ public class TapToAim : MonoBehaviour {
 	private Ray ray;
 	private RaycastHit TapHit;
 	private float timer;
-	private bool TaopRec;
+	private bool TapRec;
 
 	public void Start() {
-		TaopRec = false;
+		TapRec = false;
 		Connector.CamInit();
 		MainCam = Connector.MainCamera;
 		
@@ -166,7 +166,7 @@ public class TapToAim : MonoBehaviour {
 			// Touch positions have their origin at the bottom left, while Rect.Contains here
 			// expects the top-left GUI origin, so y is flipped.
 			touchPositionRev.y = Screen.height-touchPosition.y ;
-			if(PointRect.Contains(touchPositionRev) && TaopRec == false) {
+			if(PointRect.Contains(touchPositionRev) && TapRec == false) {
 				// The ray uses the unflipped position because ScreenPointToRay takes screen
 				// coordinates.
 				ray = MainCam.ScreenPointToRay(touchPosition);
@@ -177,7 +177,7 @@ public class TapToAim : MonoBehaviour {
 					PlayerObT.LookAt(TapHit.point);
 					// After a hit, further taps are ignored until the timer runs out, about one
 					// second.
-					TaopRec = true;
+					TapRec = true;
 					timer = 1;
 				}	
 	
@@ -187,8 +187,8 @@ public class TapToAim : MonoBehaviour {
 		if(timer > 0) {
 			timer -= 1*Time.deltaTime;
 		} else {
-			if (TaopRec == true)
-				TaopRec = false;
+			if (TapRec == true)
+				TapRec = false;
 		}
 	}
 	

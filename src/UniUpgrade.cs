@@ -38,7 +38,7 @@ public class UniUpgrade : MonoBehaviour
 	public UpgradeSys UpgradeSystem;
 	private Rect[] UpgradeQads = new Rect[5];
 
-	private string[] DotEnText = new string[2];
+	private string[] NotEnoughText = new string[2];
 	private string[] BuyText = new string[2];
 
 	public virtual void Start()
@@ -46,8 +46,8 @@ public class UniUpgrade : MonoBehaviour
 		// Cost scales with owned level: a base of 100 at level 2 becomes 300. The multiply runs
 		// once per Start, so re-entering the scene starts from the serialized base again.
 		this.UpgradeCost *= CoinsHandler.Item[this.UpgradeItemNo] + 1;
-		this.DotEnText[0] = "Not enough of ";
-		this.DotEnText[1] = "Недостаточно ";
+		this.NotEnoughText[0] = "Not enough of ";
+		this.NotEnoughText[1] = "Недостаточно ";
 		this.BuyText[0] = "Buy";
 		this.BuyText[1] = "Купить";
 		this.ButtonStyle.fontSize = (int) (Screen.height * 0.09f);
@@ -239,7 +239,7 @@ public class UniUpgrade : MonoBehaviour
 		if (Mode == 0 && this.ShowUpgrScr == true && UniUpgrade.UpgradeIDS == this.UpgradeID)
 		{
 
-			CoinsHandler.UpgradeScr(this.UpgradeText[Stat.Lang], this.UpgradeCost, this.Ramka, this.ButtonStyle, this.UpgradeItemNo, this.BuyText[Stat.Lang], this.DotEnText[Stat.Lang]);
+			CoinsHandler.UpgradeScr(this.UpgradeText[Stat.Lang], this.UpgradeCost, this.Ramka, this.ButtonStyle, this.UpgradeItemNo, this.BuyText[Stat.Lang], this.NotEnoughText[Stat.Lang]);
 		}
 	}
 }
