@@ -1,4 +1,4 @@
-// The kit's jobs (K1-K7, K9's cameras, K10-K16) played through the example's scenes "MainMenu",
+// The kit's menus, levels and cameras played through the example's scenes "MainMenu",
 // "Level_1" and "Level_2" as a user plays them, then the rules they rest on.
 using System;
 using UnityEngine;
@@ -45,7 +45,7 @@ public class KitTests
     static void Hurt(float damage) { Connector.Player.SendMessage("TakeDamage", damage); Runner.Frames(1); }
 
     [Fact]
-    public void K1_MainMenuPicksTheLanguageAndStartsANewGame()
+    public void MainMenuPicksTheLanguageAndStartsANewGame()
     {
         // A game played: a level gained, items taken, a quest done; then back to the main menu.
         Level();
@@ -67,7 +67,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K2_EscapePausesTheLevelAndDeathShowsItsMenu()
+    public void EscapePausesTheLevelAndDeathShowsItsMenu()
     {
         Level();
         Runner.Key("Escape");
@@ -83,7 +83,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K3_SaveThenLoadFromTheMainMenuBringsTheGameBack()
+    public void SaveThenLoadFromTheMainMenuBringsTheGameBack()
     {
         Level();
         Face(5);
@@ -123,7 +123,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K4_AKilledMonsterGivesExperienceThatLevelsUpAndBarsFollowTheStats()
+    public void AKilledMonsterGivesExperienceThatLevelsUpAndBarsFollowTheStats()
     {
         Level();
         Hurt(20);
@@ -136,7 +136,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K5_TheInventoryOpensOnItsButtonAndATapUsesTheItem()
+    public void TheInventoryOpensOnItsButtonAndATapUsesTheItem()
     {
         Level();
         Face(5);
@@ -157,7 +157,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K6_AnEquippedSpellShowsTheAttackButtonWhichCastsAFireballWithItsSound()
+    public void AnEquippedSpellShowsTheAttackButtonWhichCastsAFireballWithItsSound()
     {
         Level();
         Face(5);
@@ -176,7 +176,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K7_KeysMoveAndTurnAndSpaceHitsWhatIsInReach()
+    public void KeysMoveAndTurnAndSpaceHitsWhatIsInReach()
     {
         Level();
         Runner.Key("W", 5);
@@ -212,7 +212,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K9_TheNearestCameraIsOnAndAimedAboveThePlayer()
+    public void TheNearestCameraIsOnAndAimedAboveThePlayer()
     {
         Level();
         AssertCamera("Cam1");
@@ -229,7 +229,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K10_LookingAtAThingShowsItsButtonAndEUsesIt()
+    public void LookingAtAThingShowsItsButtonAndEUsesIt()
     {
         Level();
         Face(1);
@@ -268,7 +268,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K11_MessagesShowInTheLanguageOnTheLineInABoxAndOverVisibleThings()
+    public void MessagesShowInTheLanguageOnTheLineInABoxAndOverVisibleThings()
     {
         Harness.Start("MainMenu");
         Runner.Frames(1);
@@ -296,7 +296,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K12_TalkingRunsTheConversationAndItsAnimatedScene()
+    public void TalkingRunsTheConversationAndItsAnimatedScene()
     {
         Level();
         Face(1);
@@ -319,7 +319,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K13_QuestsFollowItemsPlacesAndKillsAndShowTheirObjects()
+    public void QuestsFollowItemsPlacesAndKillsAndShowTheirObjects()
     {
         Level();
         Face(5);
@@ -337,7 +337,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K14_CharactersSpawnAtTheirPointsAndFollowersComeAlong()
+    public void CharactersSpawnAtTheirPointsAndFollowersComeAlong()
     {
         Level();
         Assert.Equal(At("ZombieStart"), At("Zombie(Clone)"));
@@ -357,7 +357,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K15_TheLevelSpawnsThePlayerFadesInAndOutAndLoadsLevelsByNumber()
+    public void TheLevelSpawnsThePlayerFadesInAndOutAndLoadsLevelsByNumber()
     {
         Harness.Start("Level_1");
         Runner.Frames(1);
@@ -376,7 +376,7 @@ public class KitTests
     }
 
     [Fact]
-    public void K16_TheCharacterButtonOpensTheStatsPanelUntilEscape()
+    public void TheCharacterButtonOpensTheStatsPanelUntilEscape()
     {
         Level();
         Tap(77, 172); // the character button

@@ -1,4 +1,4 @@
-// The wave game (jobs W1-W6 of JOBS.md) played as a user plays it, from the example's scenes: the
+// The wave game played as a user plays it, from the example's scenes: the
 // menu, the waves, the pigeon's drops, the touch button and the upgrades.
 using System.Linq;
 using UnityEngine;
@@ -71,7 +71,7 @@ public class WaveTests
     }
 
     [Fact]
-    public void W1_WaveButtonLoadsItsWave()
+    public void WaveButtonLoadsItsWave()
     {
         StartScene("Men");
         Click("Play");
@@ -85,7 +85,7 @@ public class WaveTests
     }
 
     [Fact]
-    public void W2_WaveSceneKeepsItsTargetsAndMessage()
+    public void WaveSceneKeepsItsTargetsAndMessage()
     {
         Saved("CoinsItem_9", 2);
         Wave(1, 3);
@@ -97,7 +97,7 @@ public class WaveTests
     }
 
     [Fact]
-    public void W3_DropOnTargetScores()
+    public void DropOnTargetScores()
     {
         StartScene("Game");
         Runner.Key("Space");
@@ -114,7 +114,7 @@ public class WaveTests
     }
 
     [Fact]
-    public void W4_ClearedWaveEndsWithStarsAndCountsOnce()
+    public void ClearedWaveEndsWithStarsAndCountsOnce()
     {
         StartScene("Men");
         Wave(1, 1);
@@ -129,7 +129,7 @@ public class WaveTests
     }
 
     [Fact]
-    public void W5_BoughtUpgradeStaysAndChangesPlay()
+    public void BoughtUpgradeStaysAndChangesPlay()
     {
         Saved("CoinsTotal", 150);
         Click("Upgrades");
@@ -142,7 +142,7 @@ public class WaveTests
     }
 
     [Fact]
-    public void W6_TouchButtonDrops()
+    public void TouchButtonDrops()
     {
         StartScene("Game");
         // Placed at (0.85, 0.6) of the 1280x720 screen, 10% of its width wide.
