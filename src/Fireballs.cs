@@ -29,10 +29,6 @@ public class Fireballs : MonoBehaviour
     public GameObject Dust;
     public GameObject Blood;
 
-    public Fireballs()
-    {
-    }
-
     public virtual void Start()
     {
         this.EffectsAllCount = Fireballs.EffectsAll;

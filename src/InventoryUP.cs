@@ -620,8 +620,4 @@ public class InventoryUP : UnityEngine.MonoBehaviour
             UnityEngine.GUI.Label(PlaceForItemLocateQR, string.Empty + ItemID_N);
         }
     }
-    
-    public virtual void Main()
-    {
-    }
 }

@@ -278,8 +278,4 @@ public class MainMen : UnityEngine.MonoBehaviour
             }
         }
     }
-    
-    public virtual void Main()
-    {
-    }
 }
